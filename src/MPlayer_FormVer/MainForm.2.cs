@@ -16,7 +16,6 @@ using MPlayer_FormVer.DataClass;
 
 namespace MPlayer_FormVer
 {
-    [ComVisible(true)]
     public partial class MainForm : Form, IMessageFilter
     {
         VideoStillLists dcfLists = new VideoStillLists();

@@ -111,12 +111,6 @@ namespace MPlayer_FormVer
             WM_SHNOTIFY = 0x0401,     //1024(0x0400)+1 ファイル変更イベント
         }
 
-        private enum ScreenState : int
-        {
-            ALL = 0,
-            MANUAL = 1
-        }
-
         // How filter shell change messages
         private enum SHCNE : uint
         {
@@ -129,15 +123,6 @@ namespace MPlayer_FormVer
         {
             SHCNF_IDLIST = 0x0000, // lpdwItem1 および lpdwItem2 は ITEMIDLIST へのポインタです。 現行ルーチンのデフォルト値です。
             SHCNF_TYPE = 0x00FF, // lpdwItem1 および lpdwItem2 の型を表わすフラグです。
-        }
-
-        private enum DRAG_OBJECT : int
-        {
-            NONE = 0,
-            FILE = 1,
-            FOLDER = 2,
-            HYBRID = 3,
-            STRING = 4,
         }
 
         /// <summary>

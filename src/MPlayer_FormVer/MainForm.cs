@@ -411,8 +411,8 @@ namespace MPlayer_FormVer
 		{
 			switch (player_.PlayState)
 			{
-				case DSP.PLAYSTATE.STOP:
-				case DSP.PLAYSTATE.PAUSE:
+				case DSP.PLAYSTATE.STOPPED:
+				case DSP.PLAYSTATE.PAUSED:
 					player_.Play();
 					break;
 				case DSP.PLAYSTATE.PLAYING:
@@ -674,7 +674,7 @@ namespace MPlayer_FormVer
 			switch (mediaPlayer.PlayState)
 			{
 				case DSP.PLAYSTATE.PLAYING:
-				case DSP.PLAYSTATE.PAUSE:
+				case DSP.PLAYSTATE.PAUSED:
 					mediaPlayer.FullScreen = true;
 					break;
 				default:
@@ -727,7 +727,7 @@ namespace MPlayer_FormVer
 
 		private void VisitDLSiteMenuItem_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("https://www.recorder-maker.example/products/driverecorder/index.html");
+			System.Diagnostics.Process.Start(DLSiteUrl);
 		}
 		#endregion
 

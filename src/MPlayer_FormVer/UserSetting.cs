@@ -555,7 +555,7 @@ namespace MPlayer_FormVer
     /// XMLファイルを読み、アプリケーション用の
     /// ユーザ設定クラスを返します。
     /// </summary>
-    public class XmlFile
+    public class FileConfigXml
     {
         /// <summary>
         /// XMLファイルを読み、
@@ -570,7 +570,7 @@ namespace MPlayer_FormVer
             SettingParameter rtnXml = null;
             try
             {
-                string xmlPath = Path.Combine(MainForm.AppFilesPath, "file_config.xml");
+                string xmlPath = Path.Combine(MainForm.Instance.AppFilesPath, "file_config.xml");
                 using (FileStream fs = new FileStream(xmlPath, FileMode.Open))
                 {
                      var xmldes = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(SettingParameter));

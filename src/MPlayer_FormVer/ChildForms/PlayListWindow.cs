@@ -1562,7 +1562,7 @@ namespace MPlayer_FormVer.ChildForms
                             {
                                 toAdd = this.AddIcon(fDatas_.Thumbs[e.RowIndex], null);
                             }
-                            else if (MainForm.Instance.MediaPlayer.PlayerScreen == PlayerScreenType.FRONT)
+                            else if (MainForm.Instance.MediaPlayer.PlayerScreen == DSP.PLAYER_SCREEN.FRONT)
                             {
                                 toAdd = this.AddIcon(fDatas_.Thumbs[e.RowIndex], Resources.icon_CamFront);
                             }
@@ -1608,7 +1608,7 @@ namespace MPlayer_FormVer.ChildForms
                             {
                                 toAdd = this.AddIcon(evDatas_.Thumbs[e.RowIndex], null);
                             }
-                            else if (MainForm.Instance.MediaPlayer.PlayerScreen == PlayerScreenType.FRONT)
+                            else if (MainForm.Instance.MediaPlayer.PlayerScreen == DSP.PLAYER_SCREEN.FRONT)
                             {
                                 toAdd = this.AddIcon(evDatas_.Thumbs[e.RowIndex], Resources.icon_CamFront);
                             }

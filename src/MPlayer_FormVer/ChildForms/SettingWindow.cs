@@ -12,7 +12,6 @@ using System.Security;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using MPlayer_FormVer.Properties;
-using MPlayer_FormVer.FormUtility.OriginalTabControl;
 
 namespace MPlayer_FormVer.ChildForms
 {
@@ -1342,7 +1341,7 @@ namespace MPlayer_FormVer.ChildForms
 			this.buttonOK = new System.Windows.Forms.Button();
 			this.labelDrvVersion = new System.Windows.Forms.Label();
 			this.buttonDefault = new System.Windows.Forms.Button();
-			this.tabControl = new MPlayer_FormVer.FormUtility.OriginalTabControl.OriginalTabControl();
+			this.tabControl = new MPlayer_FormVer.OriginalTabControl();
 			this.tabPageSensor = new System.Windows.Forms.TabPage();
 			this.labelDirectionTitle = new System.Windows.Forms.Label();
 			this.labelSenseTitle = new System.Windows.Forms.Label();
@@ -1429,10 +1428,10 @@ namespace MPlayer_FormVer.ChildForms
 			this.panelVolume = new System.Windows.Forms.Panel();
 			this.panelBuzzer = new System.Windows.Forms.Panel();
 			this.labelOpeBuzzer = new System.Windows.Forms.Label();
-			this.labelBuzzerVolume = new MPlayer_FormVer.ChildForms.ExtLabl();
+			this.labelBuzzerVolume = new MPlayer_FormVer.ExtLabl();
 			this.trackBarBuzzer = new TrackBarCustom.FakeTrackBar();
 			this.panelGuidance = new System.Windows.Forms.Panel();
-			this.labelGuidanceVolume = new MPlayer_FormVer.ChildForms.ExtLabl();
+			this.labelGuidanceVolume = new MPlayer_FormVer.ExtLabl();
 			this.trackBarGuidance = new TrackBarCustom.FakeTrackBar();
 			this.labelGuidance = new System.Windows.Forms.Label();
 			this.panelVideoQuality = new System.Windows.Forms.Panel();

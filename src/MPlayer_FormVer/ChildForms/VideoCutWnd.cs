@@ -311,12 +311,12 @@ namespace MPlayer_FormVer.ChildForms
 
 		void ButtonSetS_Click(object sender, EventArgs e)
 		{
-			if (player.PlayState == DSP.PLAYSTATE.UNLOAD || player.PlayState == DSP.PLAYSTATE.READY)
+			if (player.PlayState == DSP.PLAYSTATE.UNLOAD || player.PlayState == DSP.PLAYSTATE.STOPPED)
 				return;
 			// PlayPosition is in seconds; the range is stored in whole milliseconds.
 			int pos = (int)(player.PlayPosition * 1000);
 			string curFilePath = player.FilePath;
-			if (player.PlayerScreen != DSP.PLAYERSCREEN.FRONT && !string.IsNullOrEmpty(player.RearFilePath))
+			if (player.PlayerScreen != DSP.PLAYER_SCREEN.FRONT && !string.IsNullOrEmpty(player.RearFilePath))
 				curFilePath = player.RearFilePath;
 			int index = player.CurrentIndex;
 			if (index == -1)
@@ -331,11 +331,11 @@ namespace MPlayer_FormVer.ChildForms
 
 		void ButtonSetE_Click(object sender, EventArgs e)
 		{
-			if (player.PlayState == DSP.PLAYSTATE.UNLOAD || player.PlayState == DSP.PLAYSTATE.READY)
+			if (player.PlayState == DSP.PLAYSTATE.UNLOAD || player.PlayState == DSP.PLAYSTATE.STOPPED)
 				return;
 			int pos = (int)(player.PlayPosition * 1000);
 			string curFilePath = player.FilePath;
-			if (player.PlayerScreen != DSP.PLAYERSCREEN.FRONT && !string.IsNullOrEmpty(player.RearFilePath))
+			if (player.PlayerScreen != DSP.PLAYER_SCREEN.FRONT && !string.IsNullOrEmpty(player.RearFilePath))
 				curFilePath = player.RearFilePath;
 			int index = player.CurrentIndex;
 			if (index == -1)
@@ -642,7 +642,7 @@ namespace MPlayer_FormVer.ChildForms
 					string curFilePath = dcfLists[i].FilePath;
 					// When the rear screen is shown, the matching rear recording is used if one is
 					// listed. Otherwise the front file is used.
-					if (player.PlayerScreen == DSP.PLAYERSCREEN.FRONT)
+					if (player.PlayerScreen == DSP.PLAYER_SCREEN.FRONT)
 						enc.AddVideo(curFilePath);
 					else if (rearList.ContainsKey(curFilePath))
 						enc.AddVideo(rearList[curFilePath]);
