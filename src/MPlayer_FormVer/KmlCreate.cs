@@ -302,7 +302,7 @@ namespace MPlayer_FormVer
 			try
 			{
 				FileSystemAccessRule accessRule = new FileSystemAccessRule(
-					new NTAccount("everyone"),
+					new NTAccount("Everyone"),
 					FileSystemRights.FullControl,
 					AccessControlType.Allow
 				);

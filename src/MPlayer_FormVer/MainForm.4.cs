@@ -117,9 +117,12 @@ namespace MPlayer_FormVer
             foreach (var r in fileTreat.GetRearFiles(dcfLists.Pictures)) { dcfLists.RearPictures.Add(r.Key, r.Value); }
 
             dataCreate.GetDatasFromAllCed(ref dcfLists, out initLocationDatas, out locationDataList, out chartDataList);
+            // As in the backup window, a clip without a trip ID belongs to the trip before it.
             foreach (DCFInfo v in dcfLists.Videos.Values)
             {
-                if (dcfLists.Trips.Count == 0 || dcfLists.Trips.Last().TripID != v.TripID)
+                string lastTrip = dcfLists.Trips.Count == 0 ? null : dcfLists.Trips.Last().TripID;
+                v.TripID = v.TripID ?? lastTrip ?? "Empty";
+                if (v.TripID != lastTrip)
                 {
                     dcfLists.Trips.Add(v);
                 }

@@ -106,7 +106,7 @@ namespace MPlayer_FormVer
                 DataContractSerializer ser = new DataContractSerializer(typeof(SettingParam));
 
                 FileSystemAccessRule rule = new FileSystemAccessRule
-                (new NTAccount("everyone"),
+                (new NTAccount("Everyone"),
                 FileSystemRights.FullControl,  AccessControlType.Allow);
 
                 FileSecurity fileSecurity = new FileSecurity();

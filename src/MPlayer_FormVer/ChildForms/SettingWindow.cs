@@ -173,9 +173,9 @@ namespace MPlayer_FormVer.ChildForms
 					// コード複雑になるため、最上位で一括してcatchする。
 				{
 					// The file is created with an ACL granting Everyone full control.
-					// NTAccount("everyone") resolves by name, so it relies on the OS account name.
+					// NTAccount("Everyone") resolves by name, so it relies on the OS account name.
 					var rule = new FileSystemAccessRule(
-						new NTAccount("everyone"),
+						new NTAccount("Everyone"),
 						FileSystemRights.FullControl,
 						AccessControlType.Allow);
 					var security = new FileSecurity();

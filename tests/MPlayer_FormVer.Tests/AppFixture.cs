@@ -1,0 +1,80 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MPlayer_FormVer.Tests
+{
+	/// <summary>
+	/// Starts the program as its entry point does, on a UI thread of its own, and lets tests run
+	/// code on that thread and wait for the window to reach a state.
+	/// </summary>
+	public sealed class AppFixture : IDisposable
+	{
+		private readonly Thread ui;
+
+		public MainForm Form { get; private set; }
+
+		public AppFixture()
+		{
+			using (var shown = new ManualResetEventSlim())
+			{
+				ui = new Thread(() =>
+				{
+					Application.Idle += OnIdle;
+					Program.Main();
+				});
+				void OnIdle(object s, EventArgs e)
+				{
+					if (MainForm.Instance != null && MainForm.Instance.Visible)
+					{
+						Application.Idle -= OnIdle;
+						Form = MainForm.Instance;
+						shown.Set();
+					}
+				}
+				ui.SetApartmentState(ApartmentState.STA);
+				ui.IsBackground = true;
+				ui.Start();
+				Assert.True(shown.Wait(60000), "the main window did not open");
+			}
+		}
+
+		public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
+
+		public void Ui(Action a) => Form.Invoke(a);
+
+		/// <summary>
+		/// Polls the condition on the UI thread until it holds or the time is up.
+		/// </summary>
+		public bool WaitFor(Func<bool> condition, int timeoutMs = 15000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+			while (DateTime.Now < end)
+			{
+				if (Ui(condition))
+				{
+					return true;
+				}
+				Thread.Sleep(100);
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// A control of the main window (or of a window it hosts) by its designer name.
+		/// </summary>
+		public T Find<T>(string name) where T : Control => Ui(() => (T)Form.Controls.Find(name, true)[0]);
+
+		public void Dispose()
+		{
+			Ui(() => Form.Close());
+			ui.Join(10000);
+		}
+	}
+
+	[CollectionDefinition("App")]
+	public class AppCollection : ICollectionFixture<AppFixture>
+	{
+	}
+}
