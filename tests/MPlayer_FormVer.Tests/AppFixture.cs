@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -65,6 +66,28 @@ namespace MPlayer_FormVer.Tests
 		/// A control of the main window (or of a window it hosts) by its designer name.
 		/// </summary>
 		public T Find<T>(string name) where T : Control => Ui(() => (T)Form.Controls.Find(name, true)[0]);
+
+		/// <summary>
+		/// Once a window of type T shows (e.g. a modal dialog the next click opens), clicks its
+		/// button of that designer name.
+		/// </summary>
+		public void ClickWhenShown<T>(string button) where T : Form
+		{
+			Ui(() =>
+			{
+				var timer = new System.Windows.Forms.Timer { Interval = 100 };
+				timer.Tick += (s, e) =>
+				{
+					T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+					if (form != null)
+					{
+						timer.Dispose();
+						((Button)form.Controls.Find(button, true)[0]).PerformClick();
+					}
+				};
+				timer.Start();
+			});
+		}
 
 		public void Dispose()
 		{

@@ -30,6 +30,52 @@ namespace MPlayer_FormVer.Tests
 		}
 
 		[Fact]
+		public void OpenButtonLoadsAFolderOfTheBackupFolder()
+		{
+			string backup = Recorder.NewFolder();
+			Recorder.Card(Path.Combine(backup, "card"));
+			app.Ui(() => app.Form.SettingParameter.BackupPath = backup);
+			app.ClickWhenShown<OpenTargetWindow>("buttonFolder");
+			app.ClickWhenShown<SelectFolderWindow>("buttonOK");
+
+			app.Ui(() => app.Find<Button>("buttonOpen").PerformClick());
+
+			Assert.Equal(Path.Combine(backup, "card"), app.Ui(() => app.Form.DCIMFolder));
+			Assert.Equal(3, Rows("dGridFile"));
+		}
+
+		private void Drop(params string[] paths)
+		{
+			var args = new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+			foreach (string handler in new[] { "Panel_DragEnter", "Panel_DragDrop" })
+			{
+				MethodInfo m = typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+				app.Ui(() => m.Invoke(app.Form, new object[] { app.Form, args }));
+			}
+		}
+
+		[Fact]
+		public void DroppedFoldersAndFilesLoad()
+		{
+			string card = Recorder.Card();
+			Drop(Path.Combine(card, "NORMAL"), Path.Combine(card, "PICTURE"));
+			Assert.Equal(2, Rows("dGridFile"));
+			Assert.Equal(1, Rows("dGridPicture"));
+			Assert.True(app.Ui(() => app.Find<Button>("buttonBackup").Enabled));
+
+			string plain = Recorder.NewFolder();
+			File.Copy(Path.Combine(card, "EVENT", "160305142300.MP4"), Path.Combine(plain, "a.MP4"));
+			Drop(plain);
+			Assert.Equal(1, Rows("dGridFile"));
+
+			Drop(Path.Combine(card, "NORMAL", "160305142233.MP4"), Path.Combine(card, "PICTURE", "160305142240.JPG"));
+			Assert.Equal(1, Rows("dGridFile"));
+			Assert.Equal(1, Rows("dGridPicture"));
+			// Files alone are no folder to back up.
+			Assert.False(app.Ui(() => app.Find<Button>("buttonBackup").Enabled));
+		}
+
+		[Fact]
 		public void FolderFillsTabsAndPlaysOnThroughTheList()
 		{
 			string card = Recorder.Card();

@@ -23,9 +23,9 @@ namespace MPlayer_FormVer.Tests
 		/// NORMAL: two 2 s clips (the first with a log), EVENT: one clip with a log, PICTURE: a
 		/// still.
 		/// </summary>
-		public static string Card()
+		public static string Card(string root = null)
 		{
-			string root = NewFolder();
+			root = root ?? NewFolder();
 			Clip(root, "NORMAL", "160305142233", 2);
 			Log(root, "NORMAL", "160305142233", 142233, 10);
 			Clip(root, "NORMAL", "160305142235", 2);

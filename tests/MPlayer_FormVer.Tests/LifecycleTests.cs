@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MPlayer_FormVer.Tests
+{
+	[Collection("App")]
+	public class LifecycleTests
+	{
+		private readonly AppFixture app;
+
+		public LifecycleTests(AppFixture app_)
+		{
+			app = app_;
+		}
+
+		private int FileRows => app.Ui(() => app.Find<DataGridView>("dGridFile").RowCount);
+
+		[Fact]
+		public void RenamedFolderReloadsAndDeletedFolderEmptiesTheList()
+		{
+			string card = Recorder.Card();
+			app.Ui(() => app.Form.RefreshPlayListFromFolder(card));
+
+			Directory.Move(card, card + "_renamed");
+			Assert.True(app.WaitFor(() => app.Form.DCIMFolder == card + "_renamed"));
+			Assert.Equal(3, FileRows);
+
+			Directory.Delete(card + "_renamed", true);
+			Assert.True(app.WaitFor(() => FileRows == 0));
+		}
+
+		[Fact]
+		public void ThumbnailCacheKeepsTheNewestOnes()
+		{
+			string saved = app.Form.ThumbSearchPath;
+			int savedMax = app.Form.SettingParameter.MaxThumbCache;
+			string thumbs = Recorder.NewFolder();
+			for (int i = 0; i < 4; i++)
+			{
+				string f = Path.Combine(thumbs, i + ".jpg");
+				File.WriteAllText(f, string.Empty);
+				File.SetLastWriteTime(f, DateTime.Now.AddMinutes(i));
+			}
+			try
+			{
+				app.Form.ThumbSearchPath = thumbs;
+				app.Form.SettingParameter.MaxThumbCache = 2;
+				MethodInfo delete = typeof(MainForm).GetMethod("DeleteExtraThumbs", BindingFlags.NonPublic | BindingFlags.Instance);
+				app.Ui(() => delete.Invoke(app.Form, null));
+			}
+			finally
+			{
+				app.Form.ThumbSearchPath = saved;
+				app.Form.SettingParameter.MaxThumbCache = savedMax;
+			}
+			Assert.Equal(new[] { "2.jpg", "3.jpg" }, Directory.GetFiles(thumbs).Select(Path.GetFileName).OrderBy(n => n));
+		}
+	}
+}
