@@ -75,6 +75,47 @@ namespace MPlayer_FormVer.Tests
 			Assert.False(app.Ui(() => app.Find<Button>("buttonBackup").Enabled));
 		}
 
+		private void Click(string grid, string handler, int row)
+		{
+			MethodInfo m = typeof(PlayListWindow).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+			var args = new DataGridViewCellMouseEventArgs(0, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			app.Ui(() => m.Invoke(Playlist(app), new object[] { app.Find<DataGridView>(grid), args }));
+		}
+
+		[Fact]
+		public void PlaylistRowsPlayByClickAndDragAndGetThumbnails()
+		{
+			string saved = app.Form.ThumbSearchPath;
+			string thumbs = Recorder.NewFolder();
+			string card = Recorder.Card();
+			DSP player = app.Form.MediaPlayer;
+			try
+			{
+				app.Form.ThumbSearchPath = thumbs;
+				app.Ui(() => app.Form.RefreshPlayListFromFolder(card));
+				Assert.True(app.WaitFor(() => Directory.GetFiles(thumbs).Length == 3));
+			}
+			finally
+			{
+				app.Form.ThumbSearchPath = saved;
+			}
+
+			Click("dGridEvent", "DGridEvent_CellMouseClick", 0);
+			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PLAYING));
+			Assert.Equal(Path.Combine(card, "EVENT", "160305142300.MP4"), app.Ui(() => player.FilePath));
+
+			var drag = new DragEventArgs(new DataObject(typeof(string).FullName, "1:FILE"), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+			foreach (string handler in new[] { "MediaPlayer_DragEnter", "MediaPlayer_DragDrop" })
+			{
+				MethodInfo m = typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+				app.Ui(() => m.Invoke(app.Form, new object[] { player, drag }));
+			}
+			Assert.True(app.WaitFor(() => player.FilePath == Path.Combine(card, "NORMAL", "160305142235.MP4")));
+
+			Click("dGridPicture", "DGridPicture_CellMouseClick", 0);
+			Assert.True(app.Ui(() => app.Form.PicWindow.Visible));
+		}
+
 		[Fact]
 		public void FolderFillsTabsAndPlaysOnThroughTheList()
 		{

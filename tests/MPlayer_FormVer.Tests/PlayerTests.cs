@@ -1,5 +1,7 @@
-using System;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using TrackBarCustom;
 using Xunit;
 
 namespace MPlayer_FormVer.Tests
@@ -14,8 +16,10 @@ namespace MPlayer_FormVer.Tests
 			app = app_;
 		}
 
+		private void Press(string button) => app.Ui(() => app.Find<Button>(button).PerformClick());
+
 		[Fact]
-		public void ClipPlaysPausesSeeksAndStops()
+		public void ButtonsPauseStepSpeedSeekAndStop()
 		{
 			string root = Recorder.NewFolder();
 			Recorder.Clip(root, "NORMAL", "160305142233", 4);
@@ -27,16 +31,31 @@ namespace MPlayer_FormVer.Tests
 			Assert.InRange(app.Ui(() => player.MediaLength), 3.9, 4.1);
 			Assert.True(app.WaitFor(() => player.PlayPosition > 0.3));
 
-			app.Ui(() => player.Pause());
+			Press("button_Play");
 			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PAUSED));
 			double paused = app.Ui(() => player.PlayPosition);
 			Thread.Sleep(400);
 			Assert.Equal(paused, app.Ui(() => player.PlayPosition), 3);
 
-			app.Ui(() => player.PlayPosition = 3.0);
+			Press("buttonFwd");
+			Assert.InRange(app.Ui(() => player.PlayPosition) - paused, 0.02, 0.05);
+			Press("buttonBwd");
+			Assert.Equal(paused, app.Ui(() => player.PlayPosition), 2);
+
+			Press("buttonSpeed");
+			Assert.Equal(2, app.Ui(() => player.Rate));
+
+			// Releasing the position bar seeks the player to its value (ms).
+			var bar = app.Find<FakeTrackBar>("trackBarPlayPosition");
+			MethodInfo mouseUp = typeof(MainForm).GetMethod("TrackBar_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+			app.Ui(() =>
+			{
+				bar.Value = 3000;
+				mouseUp.Invoke(app.Form, new object[] { bar, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+			});
 			Assert.InRange(app.Ui(() => player.PlayPosition), 2.95, 3.05);
 
-			app.Ui(() => player.Stop());
+			Press("button_Stop");
 			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.STOPPED));
 			Assert.Equal(0, app.Ui(() => player.PlayPosition));
 		}
