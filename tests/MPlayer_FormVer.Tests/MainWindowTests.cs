@@ -34,11 +34,18 @@ namespace MPlayer_FormVer.Tests
 		{
 			string backup = Recorder.NewFolder();
 			Recorder.Card(Path.Combine(backup, "card"));
-			app.Ui(() => app.Form.SettingParameter.BackupPath = backup);
+			string saved = app.Form.SettingParameter.BackupPath;
+			app.Form.SettingParameter.BackupPath = backup;
 			app.ClickWhenShown<OpenTargetWindow>("buttonFolder");
 			app.ClickWhenShown<SelectFolderWindow>("buttonOK");
-
-			app.Ui(() => app.Find<Button>("buttonOpen").PerformClick());
+			try
+			{
+				app.Ui(() => app.Find<Button>("buttonOpen").PerformClick());
+			}
+			finally
+			{
+				app.Form.SettingParameter.BackupPath = saved;
+			}
 
 			Assert.Equal(Path.Combine(backup, "card"), app.Ui(() => app.Form.DCIMFolder));
 			Assert.Equal(3, Rows("dGridFile"));

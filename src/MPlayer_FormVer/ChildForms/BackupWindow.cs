@@ -327,7 +327,8 @@ namespace MPlayer_FormVer.ChildForms
             dataGrid.Columns[(int)ColumnHeaders.FileInfos].Width = 150;
             // Example: row height 89 gives 89 / 9 * 16 = 158 pixels for a 16:9 thumbnail.
             dataGrid.Columns[(int)ColumnHeaders.Thumbs].Width = (int)((double)dataGridCellHeight / 9 * 16);  // 高さに合わせて16:9で幅を求める
-            dataGrid.Columns[(int)ColumnHeaders.Events].Width = 60;
+            // .NET raises a width below MinimumWidth to it; Mono throws.
+            dataGrid.Columns[(int)ColumnHeaders.Events].Width = Math.Max(60, dataGrid.Columns[(int)ColumnHeaders.Events].MinimumWidth);
             dataGrid.Columns[(int)ColumnHeaders.FileInfos].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             thumbs.ImageLayout = DataGridViewImageCellLayout.Zoom;
 
