@@ -159,10 +159,10 @@ namespace MPlayer_FormVer
             GetMediaLength();
 
             DrawChart(chartData.Length > 0 ? chartData : new ChartData[] { new ChartData() });
-            MoveLineOnChartPosition(-1);
-            SetLabelInfo(chartData.Length > 0 ? chartData[0] : new ChartData());
+            SetLabelInfo(new ChartData());
             DrawSpeedMeter(0, false);
             DrawScope(-1);
+            SetGpsOnOff(false);
 
             labelDCFNo.Text = valid ? string.Format("{0}/{1}", idx + 1, mediaPlayer.Count) : string.Empty;
             btCamFront.Enabled = valid && dcfLists.RearVideos.ContainsKey(mediaPlayer.PlayList[idx]);
@@ -170,6 +170,8 @@ namespace MPlayer_FormVer
             {
                 SetMapCenter(locationData[0]);
             }
+            // The samples at the current position, also when the player reports the clip again.
+            TrackBar_ValueChanged(this, EventArgs.Empty);
         }
 
         private void PlayPrev() => PlayRow(PlayListWindow.Target.FILE, playlistWindow.FileList.RowCount, -1);

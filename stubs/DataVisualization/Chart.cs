@@ -150,7 +150,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         /// <summary>
         /// The pixel position of a value in the chart control; the range is Minimum..Maximum, or
-        /// that of the points plotted against this axis where they are not set.
+        /// that of the points plotted against this axis where they are not set (a Y axis starts
+        /// from zero, as the real chart's IsStartedFromZero does by default).
         /// </summary>
         public double ValueToPixelPosition(double axisValue)
         {
@@ -159,6 +160,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             var values = chart == null ? new List<double>() : chart.Series
                 .Where(s => chart.AreaOf(s) == area && (vertical ? s.YAxisType == type : type == AxisType.Primary))
                 .SelectMany(s => s.Points.Select(p => vertical ? p.YValues[0] : p.XValue)).ToList();
+            if (vertical)
+                values.Add(0);
             double min = !double.IsNaN(Minimum) ? Minimum : values.Count > 0 ? values.Min() : 0;
             double max = !double.IsNaN(Maximum) ? Maximum : values.Count > 0 ? values.Max() : 1;
             double f = max > min ? (axisValue - min) / (max - min) : 0;
