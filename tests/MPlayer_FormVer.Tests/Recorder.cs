@@ -52,15 +52,15 @@ namespace MPlayer_FormVer.Tests
 		}
 
 		/// <summary>
-		/// Two $GPRMC groups (each followed by five $GSENS lines) starting at hhmmss on 2016-03-05,
-		/// at 35 41.1234'N 139 45.5'E, moving north at the given knots.
+		/// One $GPRMC group a second (each followed by five $GSENS lines; two groups unless told)
+		/// starting at hhmmss on 2016-03-05, at 35 41.1234'N 139 45.5'E, moving north at the given knots.
 		/// </summary>
-		public static string Log(string root, string folder, string name, int hhmmss, double knots)
+		public static string Log(string root, string folder, string name, int hhmmss, double knots, int groups = 2)
 		{
 			string path = Path.Combine(root, folder, name + ".NMEA");
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			var sb = new StringBuilder("$GTRIP,T" + name + "\n");
-			for (int i = 0; i < 2; i++)
+			for (int i = 0; i < groups; i++)
 			{
 				sb.AppendFormat(CultureInfo.InvariantCulture, "$GPRMC,{0:D6}.000,A,{1:F4},N,13945.5000,E,{2:F1},0.0,050316,,,A\n", hhmmss + i, 3541.1234 + i * 0.01, knots + i);
 				for (int j = 0; j < 5; j++)
