@@ -241,6 +241,11 @@ namespace MPlayer_FormVer
 		/// </summary>
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			// Mono's Application.Exit below asks this form again, with no guard against the re-entry.
+			if (e.CloseReason == CloseReason.ApplicationExitCall)
+			{
+				return;
+			}
 			mediaPlayer.Stop();
 			playlistWindow.StopThumbs();
 			DeleteExtraThumbs();

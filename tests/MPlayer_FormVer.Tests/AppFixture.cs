@@ -16,8 +16,15 @@ namespace MPlayer_FormVer.Tests
 
 		public MainForm Form { get; private set; }
 
+		public const string RuntimeKey = @"SOFTWARE\Microsoft\EdgeUpdate\Clients\{F3017226-FE2A-4295-8BDF-00C3A9A7E4C5}";
+
 		public AppFixture()
 		{
+			// The map's browser runtime counts as installed, as stubs/WebView2/install-runtime.sh marks it.
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(RuntimeKey))
+			{
+				key.SetValue("pv", "1.0.0.0");
+			}
 			using (var shown = new ManualResetEventSlim())
 			{
 				ui = new Thread(() =>
