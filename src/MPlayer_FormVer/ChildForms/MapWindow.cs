@@ -632,10 +632,11 @@ namespace MPlayer_FormVer.ChildForms
         {
             try
             {
-                using(FileStream fs = new(path_, FileMode.Open, FileAccess.Read))
+                // Read from the file (Mono's FromStream drops the EXIF tags) and kept as a copy,
+                // so the file is not held open.
+                using(Image fullImage = System.Drawing.Image.FromFile(path_))
                 {
-                    Image fullImage = System.Drawing.Image.FromStream(fs);
-                    this.fullImage = fullImage;
+                    this.fullImage = new Bitmap(fullImage);
                     this.loc.Lat = GetLatLon(fullImage, true);
                     this.loc.Lon = GetLatLon(fullImage, false);
                     // The range check decides validity, so the -999 marker from a missing tag
@@ -672,10 +673,11 @@ namespace MPlayer_FormVer.ChildForms
                     path2 = path;
                 }
 
-                using(FileStream fs = new(path2, FileMode.Open, FileAccess.Read))
+                // Read from the file (Mono's FromStream drops the EXIF tags) and kept as a copy,
+                // so the file is not held open.
+                using(Image fullImage = System.Drawing.Image.FromFile(path2))
                 {
-                    Image fullImage = System.Drawing.Image.FromStream(fs);
-                    this.fullImage = fullImage;
+                    this.fullImage = new Bitmap(fullImage);
                     this.loc.Lat = GetLatLon(fullImage, true);
                     this.loc.Lon = GetLatLon(fullImage, false);
                     this.loc.LonLatValid = Maps.IsInRange(this.loc.Lon, this.loc.Lat);

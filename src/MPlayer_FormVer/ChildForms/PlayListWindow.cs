@@ -670,7 +670,8 @@ namespace MPlayer_FormVer.ChildForms
                 dgv_.ClearSelection();
                 return;
             }
-            // ~ 行を選択状態に変更
+            // ~ 行を選択状態に変更 (Mono keeps the earlier row selected too, so it is cleared first)
+            dgv_.ClearSelection();
             dgv_.Rows[i].Selected = true;
             // 表示範囲を取得
             int firstflg = dgv_.FirstDisplayedScrollingRowIndex;
