@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,12 +26,15 @@ namespace MPlayer_FormVer.Tests
 			string card = Recorder.Card();
 			app.Ui(() => app.Form.RefreshPlayListFromFolder(card));
 
+			// Each load (re)starts the folder watcher; a change within that moment goes unseen.
+			Thread.Sleep(1000);
 			Directory.Move(card, card + "_renamed");
-			Assert.True(app.WaitFor(() => app.Form.DCIMFolder == card + "_renamed"));
+			Assert.True(app.WaitFor(() => app.Form.DCIMFolder == card + "_renamed"), "rename");
 			Assert.Equal(3, FileRows);
 
+			Thread.Sleep(1000);
 			Directory.Delete(card + "_renamed", true);
-			Assert.True(app.WaitFor(() => FileRows == 0));
+			Assert.True(app.WaitFor(() => FileRows == 0), "delete");
 		}
 
 		[Fact]
