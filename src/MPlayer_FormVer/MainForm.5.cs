@@ -153,6 +153,7 @@ namespace MPlayer_FormVer
             panelMediaPlayer.Controls.Remove(picWindow);
             picWindow.Dock = DockStyle.None;
             picWindow.TopLevel = true;
+            picWindow.RecreateHandle();
             picWindow.FullScreen = true;
             screenState = ScreenState.FullScreen;
             picWindow.Bounds = Screen.FromControl(this).Bounds;

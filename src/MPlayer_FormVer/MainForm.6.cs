@@ -134,9 +134,13 @@ namespace MPlayer_FormVer
                 return;
             }
             var location = panelMap.PointToScreen(System.Drawing.Point.Empty);
+            // Its layout waits until it is shown: Mono would otherwise keep its anchors measured
+            // from a client area that the parent and border changes leave stale.
+            mapWindow.SuspendLayout();
             panelMap.Controls.Remove(mapWindow);
             mapWindow.Dock = DockStyle.None;
             mapWindow.TopLevel = true;
+            mapWindow.RecreateHandle();
             mapWindow.FormBorderStyle = FormBorderStyle.Sizable;
             mapWindow.Location = location;
             if (!mapWindow.PreviousSize.IsEmpty)
@@ -145,6 +149,7 @@ namespace MPlayer_FormVer
             }
             AddOwnedForm(mapWindow);
             mapWindow.Show();
+            mapWindow.ResumeLayout();
             panelMap.Visible = splitMap.Visible = false;
         }
 
@@ -162,6 +167,8 @@ namespace MPlayer_FormVer
                 mapWindow.PreviousSize = mapWindow.Size;
             }
             mapWindow.WindowState = FormWindowState.Normal;
+            // As in DetachMapFromWindow, the layout waits until the map is shown in its panel.
+            mapWindow.SuspendLayout();
             RemoveOwnedForm(mapWindow);
             mapWindow.TopLevel = false;
             mapWindow.FormBorderStyle = FormBorderStyle.None;
@@ -169,6 +176,7 @@ namespace MPlayer_FormVer
             panelMap.Controls.Add(mapWindow);
             mapWindow.Show();
             ShowMapWindow();
+            mapWindow.ResumeLayout();
         }
 
         public void OnEventMarkerClick(string index) => PlayMarkerClip(dcfLists.Events, index);

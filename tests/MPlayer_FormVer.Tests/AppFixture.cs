@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -94,6 +95,49 @@ namespace MPlayer_FormVer.Tests
 				};
 				timer.Start();
 			});
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		private struct XWindowAttributes
+		{
+			public int x, y, width, height, border_width, depth;
+			public IntPtr visual, root;
+			public int window_class, bit_gravity, win_gravity, backing_store;
+			public IntPtr backing_planes, backing_pixel;
+			public int save_under;
+			public IntPtr colormap;
+			public int map_installed, map_state;
+			public IntPtr all_event_masks, your_event_mask, do_not_propagate_mask;
+			public int override_redirect;
+			public IntPtr screen;
+		}
+
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XOpenDisplay(IntPtr name);
+
+		[DllImport("libX11.so.6")]
+		private static extern int XGetWindowAttributes(IntPtr display, IntPtr window, out XWindowAttributes attributes);
+
+		[DllImport("libX11.so.6")]
+		private static extern int XCloseDisplay(IntPtr display);
+
+		/// <summary>
+		/// The size that X shows the control's window at, or Empty while X does not show it (it
+		/// or a window above it is not mapped); Mono's handle of a control is its X window.
+		/// </summary>
+		public System.Drawing.Size Shown(Control c)
+		{
+			IntPtr handle = Ui(() => c.Handle), display = XOpenDisplay(IntPtr.Zero);
+			try
+			{
+				const int IsViewable = 2;
+				return XGetWindowAttributes(display, handle, out XWindowAttributes a) != 0 && a.map_state == IsViewable
+					? new System.Drawing.Size(a.width, a.height) : System.Drawing.Size.Empty;
+			}
+			finally
+			{
+				XCloseDisplay(display);
+			}
 		}
 
 		public void Dispose()

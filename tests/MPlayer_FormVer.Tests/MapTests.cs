@@ -102,18 +102,26 @@ namespace MPlayer_FormVer.Tests
 			Assert.True(Visible("panelMap"));
 			Assert.False(Visible("panelShowMapButton"));
 
+			// Attached, the map fills its panel; its header buttons stay where they were.
+			Control panel = app.Find<Control>("panelMap"), hide = app.Ui(() => Map().Controls.Find("buttonHide", true)[0]);
+			System.Drawing.Point HideAt() => app.Ui(() => panel.PointToClient(hide.PointToScreen(System.Drawing.Point.Empty)));
+			System.Drawing.Point attached = HideAt();
 			Click("buttonDivide");
 			Assert.True(app.Ui(() => Map().TopLevel && Map().Visible && Map().FormBorderStyle == FormBorderStyle.Sizable));
 			Assert.False(Visible("panelMap"));
 			app.Ui(() => Map().Size = new System.Drawing.Size(400, 300));
+			Assert.True(app.WaitFor(() => !app.Shown(Map()).IsEmpty));
 
 			Click("buttonDivide");
-			Assert.True(app.Ui(() => !Map().TopLevel && Map().Parent == app.Find<Control>("panelMap") && Map().FormBorderStyle == FormBorderStyle.None));
+			Assert.True(app.Ui(() => !Map().TopLevel && Map().Parent == panel && Map().FormBorderStyle == FormBorderStyle.None));
 			Assert.True(Visible("panelMap"));
+			Assert.True(app.WaitFor(() => app.Shown(Map()) == panel.ClientSize));
+			Assert.Equal(attached, HideAt());
 
 			Click("buttonDivide");
 			Assert.Equal(new System.Drawing.Size(400, 300), app.Ui(() => Map().Size));
 			Click("buttonDivide");
+			Assert.Equal(attached, HideAt());
 		}
 	}
 }

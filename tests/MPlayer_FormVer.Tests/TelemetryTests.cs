@@ -171,12 +171,17 @@ namespace MPlayer_FormVer.Tests
 
 			app.Ui(() => app.Find<Button>("buttonFullScreen").PerformClick());
 			Assert.True(app.Ui(() => still.TopLevel && still.FullScreen && still.Parent == null));
-			Assert.Equal(app.Ui(() => Screen.FromControl(app.Form).Bounds), app.Ui(() => still.Bounds));
+			Rectangle screen = app.Ui(() => Screen.FromControl(app.Form).Bounds);
+			Assert.Equal(screen, app.Ui(() => still.Bounds));
+			Assert.True(app.WaitFor(() => app.Shown(still) == screen.Size));
 
 			app.Ui(() => app.Form.AttachPictureWindow(true));
 			Panel panel = app.Find<Panel>("panelMediaPlayer");
 			Assert.True(app.Ui(() => !still.TopLevel && !still.FullScreen && still.Parent == panel && still.Visible));
 			Assert.Equal(app.Ui(() => panel.ClientSize), app.Ui(() => still.Size));
+			// The still clicked next shows in the player area.
+			app.Ui(() => MainWindowTests.Playlist(app).PlaySelectedIndex(0, PlayListWindow.Target.PICTURE));
+			Assert.True(app.WaitFor(() => app.Shown(still) == panel.ClientSize));
 			app.Ui(() => app.Form.RefreshPlayListFromFolder(string.Empty));
 		}
 

@@ -64,6 +64,12 @@ namespace MPlayer_FormVer.ChildForms
         public System.Drawing.Size PreviousSize { get; set; }
 
         /// <summary>
+        /// Creates the window anew after TopLevel changed, as Windows does by itself; Mono keeps
+        /// the child window, which X then never shows.
+        /// </summary>
+        public new void RecreateHandle() => base.RecreateHandle();
+
+        /// <summary>
         /// Constructor of MapWindow
         /// </summary>
         public MapWindow()
@@ -556,6 +562,12 @@ namespace MPlayer_FormVer.ChildForms
         /// 拡大する前のオリジナル画像
         /// </summary>
         public Image? FullImage => fullImage;
+
+        /// <summary>
+        /// Creates the window anew after TopLevel changed, as Windows does by itself; Mono keeps
+        /// the child window, which X then never shows.
+        /// </summary>
+        public new void RecreateHandle() => base.RecreateHandle();
 
         /// <summary>
         /// 拡大倍率
