@@ -148,6 +148,11 @@ namespace MPlayer_FormVer
         }
 
         /// <summary>
+        /// The playlist index of the clip whose readings are shown.
+        /// </summary>
+        private int shownClipIndex = -1;
+
+        /// <summary>
         /// A new clip is loaded (or none): its log data, length and the displays that show them.
         /// </summary>
         private void MediaPlayer_MediaChanged(object sender, EventArgs e)
@@ -156,6 +161,13 @@ namespace MPlayer_FormVer
             bool valid = idx >= 0 && idx < locationDataList.Count && idx < mediaPlayer.Count;
             locationData = valid ? locationDataList[idx].Datas.ToArray() : new LocationData[0];
             chartData = valid ? chartDataList[idx].Datas.ToArray() : new ChartData[0];
+            // Another clip's readings start from its own position, not from where the bar stood in
+            // the last one; the front/rear switch reloads the same clip and keeps the bar.
+            if (idx != shownClipIndex)
+            {
+                shownClipIndex = idx;
+                trackBarPlayPosition.Value = (int)(mediaPlayer.PlayPosition * 1000);
+            }
             GetMediaLength();
 
             DrawChart(chartData.Length > 0 ? chartData : new ChartData[] { new ChartData() });
@@ -170,7 +182,7 @@ namespace MPlayer_FormVer
             {
                 SetMapCenter(locationData[0]);
             }
-            // The samples at the current position, also when the player reports the clip again.
+            // The samples at the clip's position, also when the player reports the clip again.
             TrackBar_ValueChanged(this, EventArgs.Empty);
         }
 

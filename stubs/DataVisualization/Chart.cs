@@ -1,5 +1,6 @@
 // Stand-in for System.Windows.Forms.DataVisualization.Charting (the Chart control): it keeps the
-// settings it is given and draws each series' points as a plain line inside its chart area.
+// settings it is given and draws each series' points as a plain line inside its chart area,
+// drawing again when the points or an axis range change, as the real control does.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -22,10 +23,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             ChartAreas = new ChartAreaCollection(this);
+            Series = new SeriesCollection(this);
         }
 
         public ChartAreaCollection ChartAreas { get; }
-        public SeriesCollection Series { get; } = new SeriesCollection();
+        public SeriesCollection Series { get; }
         public AntiAliasingStyles AntiAliasing { get; set; } = AntiAliasingStyles.All;
 
         public void BeginInit() { }
@@ -76,7 +78,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class SeriesCollection : Collection<Series>
     {
+        readonly Chart chart;
+        internal SeriesCollection(Chart chart) { this.chart = chart; }
+
         public Series this[string name] => this.FirstOrDefault(s => s.Name == name);
+
+        protected override void InsertItem(int index, Series item)
+        {
+            item.Chart = chart;
+            base.InsertItem(index, item);
+        }
     }
 
     public class ElementPosition
@@ -132,8 +143,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
             this.type = type;
         }
 
-        public double Minimum { get; set; } = double.NaN;
-        public double Maximum { get; set; } = double.NaN;
+        double minimum = double.NaN, maximum = double.NaN;
+
+        public double Minimum { get => minimum; set { minimum = value; area.Chart?.Invalidate(); } }
+        public double Maximum { get => maximum; set { maximum = value; area.Chart?.Invalidate(); } }
         public double Interval { get; set; }
         public double Crossing { get; set; } = double.NaN;
         public float MaximumAutoSize { get; set; } = 75;
@@ -197,6 +210,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class Series
     {
+        public Series() { Points = new DataPointCollection(this); }
+
+        internal Chart Chart { get; set; }
         public string Name { get; set; } = "";
         public string ChartArea { get; set; } = "";
         public SeriesChartType ChartType { get; set; } = SeriesChartType.Line;
@@ -205,7 +221,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public int BorderWidth { get; set; } = 1;
         public bool IsVisibleInLegend { get; set; } = true;
         public string LegendText { get; set; } = "";
-        public DataPointCollection Points { get; } = new DataPointCollection();
+        public DataPointCollection Points { get; }
     }
 
     public class DataPoint
@@ -222,6 +238,21 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPointCollection : Collection<DataPoint>
     {
+        readonly Series series;
+        internal DataPointCollection(Series series) { this.series = series; }
+
+        protected override void InsertItem(int index, DataPoint item)
+        {
+            base.InsertItem(index, item);
+            series.Chart?.Invalidate();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            series.Chart?.Invalidate();
+        }
+
         public int AddXY(double xValue, double yValue)
         {
             Add(new DataPoint(xValue, yValue));

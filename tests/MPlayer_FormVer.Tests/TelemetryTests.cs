@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -98,6 +100,52 @@ namespace MPlayer_FormVer.Tests
 			Assert.True(app.WaitFor(() => player.CurrentIndex == 1 && player.PlayState == DSP.PLAYSTATE.PLAYING));
 			Assert.False(app.Ui(() => line.Visible));
 			app.Ui(() => player.Stop());
+		}
+
+		[Fact]
+		public void AnotherClipShowsFromItsStartAndItsWholeChartTheRearSwitchKeepsThePlace()
+		{
+			// The EVENT clip (Files row 2, 2 s, log from 14:23:00) gets a rear twin.
+			string card = Recorder.Card();
+			File.Copy(Path.Combine(card, "EVENT", "160305142300.MP4"), Path.Combine(card, "EVENT", "160305142300_R.MP4"));
+			app.Ui(() => app.Form.RefreshPlayListFromFolder(card));
+			DSP player = app.Form.MediaPlayer;
+			FakeTrackBar bar = app.Find<FakeTrackBar>("trackBarPlayPosition");
+			Label time = app.Find<Label>("labelTimeDisplay");
+			Chart chart = app.Find<Chart>("chartAccel");
+			var times = new List<string>();
+			int wholePaints = 0;
+			app.Ui(() =>
+			{
+				time.TextChanged += (s, e) => times.Add(time.Text);
+				chart.Paint += (s, e) => wholePaints += e.ClipRectangle.Contains(chart.ClientRectangle) ? 1 : 0;
+			});
+			// The readings shown while the clip plays on from the given state never go back in time.
+			void PlaysOnFrom(Action start, Func<bool> started)
+			{
+				app.Ui(() => { times.Clear(); times.Add(time.Text); wholePaints = 0; start(); });
+				Assert.True(app.WaitFor(() => started() && player.PlayState == DSP.PLAYSTATE.PLAYING));
+				Assert.True(app.WaitFor(() => bar.Value > 1500));
+				string[] shown = app.Ui(() => times.Where(t => !t.StartsWith("-")).ToArray());
+				Assert.Equal(shown.OrderBy(t => t, StringComparer.Ordinal), shown);
+			}
+
+			app.Ui(() => MainWindowTests.Playlist(app).PlaySelectedIndex(0));
+			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PLAYING && bar.Value > 1500));
+			PlaysOnFrom(() => MainWindowTests.Playlist(app).PlaySelectedIndex(2), () => player.CurrentIndex == 2);
+			Assert.True(app.Ui(() => wholePaints > 0));
+
+			app.Ui(() => { player.Pause(); player.PlayPosition = 1.2; player.Pause(); });
+			Assert.True(app.WaitFor(() => bar.Value >= 1200));
+			Button camera = app.Find<Button>("btCamFront");
+			try
+			{
+				PlaysOnFrom(camera.PerformClick, () => player.PlayerScreen == DSP.PLAYER_SCREEN.REAR);
+			}
+			finally
+			{
+				app.Ui(() => { camera.PerformClick(); player.Stop(); });
+			}
 		}
 
 		private static string Pixels(Image img)
