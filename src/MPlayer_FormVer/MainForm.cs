@@ -190,7 +190,7 @@ namespace MPlayer_FormVer
 		}
 
 		#region == 実行時の例外補足 ==
-		private static void Application_ThreadEx(object sender, ThreadExceptionEventArgs e)
+		internal static void Application_ThreadEx(object sender, ThreadExceptionEventArgs e)
 		{
 			MessageBox.Show(e.Exception.Message + Environment.NewLine + e.Exception.StackTrace);
 		}

@@ -44,6 +44,7 @@ namespace MPlayer_FormVer
 			//アプリケーションの全スレッドの現在のカルチャを再定義
 			Application.CurrentCulture = new CultureInfo("ja-JP");
 
+			Application.ThreadException += MainForm.Application_ThreadEx;
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Application.Run(new MainForm());

@@ -73,6 +73,9 @@ namespace MPlayer_FormVer.Tests
 			app.Ui(() => app.Find<Button>("buttonVideoCut").PerformClick());
 			VideoCutWnd cut = app.Ui(() => Application.OpenForms.OfType<VideoCutWnd>().Single());
 			Func<string, Control> c = name => cut.Controls.Find(name, true)[0];
+			// The overlay boxes' texts fit the layout: none covers another, so a click on a text ticks its box.
+			CheckBox[] boxes = new[] { "checkboxDate", "checkBoxSpeed", "checkBoxG", "checkBoxLatLon", "checkBoxDir" }.Select(n => (CheckBox)c(n)).ToArray();
+			Assert.False(app.Ui(() => boxes.Any(a => boxes.Any(b => a != b && a.Bounds.IntersectsWith(b.Bounds)))));
 			app.Ui(toStart);
 			app.Ui(() => ((Button)c("buttonSetS")).PerformClick());
 			app.Ui(toEnd);

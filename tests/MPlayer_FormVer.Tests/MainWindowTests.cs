@@ -1,4 +1,7 @@
+using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MPlayer_FormVer.ChildForms;
@@ -121,6 +124,58 @@ namespace MPlayer_FormVer.Tests
 
 			Click("dGridPicture", "DGridPicture_CellMouseClick", 0);
 			Assert.True(app.Ui(() => app.Form.PicWindow.Visible));
+		}
+
+		/// <summary>
+		/// Mono's message queue, which the X input of a window goes through.
+		/// </summary>
+		private static readonly MethodInfo PostMessage = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage",
+			BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null,
+			new[] { typeof(IntPtr), typeof(Control).Assembly.GetType("System.Windows.Forms.Msg"), typeof(IntPtr), typeof(IntPtr) }, null);
+
+		/// <summary>
+		/// Queues the left button's messages at the middle of a row's first cell, as the window gets
+		/// them from a click (down, up) or a double-click (down, up, double, up).
+		/// </summary>
+		private void Press(string name, int row, bool twice)
+		{
+			app.Ui(() =>
+			{
+				DataGridView grid = app.Find<DataGridView>(name);
+				Control page = grid;
+				while (!(page is TabPage))
+				{
+					page = page.Parent;
+				}
+				((TabControl)page.Parent).SelectedTab = (TabPage)page;
+				Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+				var at = (IntPtr)((cell.Top + cell.Height / 2) << 16 | (cell.Left + cell.Width / 2));
+				foreach (int m in twice ? new[] { 0x201, 0x202, 0x203, 0x202 } : new[] { 0x201, 0x202 })
+				{
+					PostMessage.Invoke(null, new object[] { grid.Handle, Enum.ToObject(PostMessage.GetParameters()[1].ParameterType, m), (IntPtr)(m == 0x202 ? 0 : 1), at });
+				}
+			});
+		}
+
+		[Fact]
+		public void AFailedActionShowsItsMessageAndClicksStillWork()
+		{
+			// No desktop shell opens the still that a double-click hands on, so Process.Start throws.
+			string card = Recorder.Card();
+			app.Ui(() => app.Form.RefreshPlayListFromFolder(card));
+			Press("dGridPicture", 0, true);
+
+			Form message = null;
+			Assert.True(app.WaitFor(() => (message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal)) != null));
+			// The program's handler shows the message and where it failed in a message box (Mono's
+			// form keeps its text in a field), not Mono's own exception dialog.
+			Assert.Contains("DGridPicture_CellMouseDoubleClick", app.Ui(() => (string)message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(message)));
+			app.Ui(() => message.Close());
+
+			Press("dGridEvent", 0, false);
+			DSP player = app.Form.MediaPlayer;
+			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PLAYING));
+			app.Ui(() => player.Stop());
 		}
 
 		[Fact]
