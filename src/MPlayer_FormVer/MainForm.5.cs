@@ -160,6 +160,9 @@ namespace MPlayer_FormVer
             picWindow.TrimImage(1, 0.5, 0.5);
             picWindow.Show();
             picWindow.Activate();
+            // Under Mono without a window manager Activate leaves the keyboard where it was, and a
+            // key closes the still only when it reaches the still.
+            picWindow.Focus();
         }
 
         /// <summary>

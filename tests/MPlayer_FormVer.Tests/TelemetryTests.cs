@@ -222,6 +222,8 @@ namespace MPlayer_FormVer.Tests
 			Rectangle screen = app.Ui(() => Screen.FromControl(app.Form).Bounds);
 			Assert.Equal(screen, app.Ui(() => still.Bounds));
 			Assert.True(app.WaitFor(() => app.Shown(still) == screen.Size));
+			// It has the keyboard, so a key (Escape) brings it back.
+			Assert.True(app.Ui(() => still.Focused));
 
 			app.Ui(() => app.Form.AttachPictureWindow(true));
 			Panel panel = app.Find<Panel>("panelMediaPlayer");
