@@ -153,6 +153,9 @@ namespace MPlayer_FormVer
             panelMediaPlayer.Controls.Remove(picWindow);
             picWindow.Dock = DockStyle.None;
             picWindow.TopLevel = true;
+            // Mono gives a form without an icon a dialog frame, which no window manager draws here,
+            // and so leaves that strip of the screen uncovered.
+            picWindow.ShowIcon = true;
             picWindow.RecreateHandle();
             picWindow.FullScreen = true;
             screenState = ScreenState.FullScreen;

@@ -119,11 +119,18 @@ namespace MPlayer_FormVer.Tests
 		private static extern int XGetWindowAttributes(IntPtr display, IntPtr window, out XWindowAttributes attributes);
 
 		[DllImport("libX11.so.6")]
+		private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+		[DllImport("libX11.so.6")]
+		private static extern int XFree(IntPtr data);
+
+		[DllImport("libX11.so.6")]
 		private static extern int XCloseDisplay(IntPtr display);
 
 		/// <summary>
-		/// The size that X shows the control's window at, or Empty while X does not show it (it
-		/// or a window above it is not mapped); Mono's handle of a control is its X window.
+		/// The size that X shows the control's window at, cut to the windows it lies in, or Empty
+		/// while X does not show it (it or a window above it is not mapped); Mono's handle of a
+		/// control is its X window.
 		/// </summary>
 		public System.Drawing.Size Shown(Control c)
 		{
@@ -131,8 +138,19 @@ namespace MPlayer_FormVer.Tests
 			try
 			{
 				const int IsViewable = 2;
-				return XGetWindowAttributes(display, handle, out XWindowAttributes a) != 0 && a.map_state == IsViewable
-					? new System.Drawing.Size(a.width, a.height) : System.Drawing.Size.Empty;
+				if (XGetWindowAttributes(display, handle, out XWindowAttributes a) == 0 || a.map_state != IsViewable)
+				{
+					return System.Drawing.Size.Empty;
+				}
+				int width = a.width, height = a.height;
+				for (IntPtr w = handle; XQueryTree(display, w, out IntPtr root, out IntPtr parent, out IntPtr children, out int count) != 0 && parent != root; w = parent)
+				{
+					XFree(children);
+					XGetWindowAttributes(display, parent, out XWindowAttributes p);
+					width = Math.Min(width, p.width);
+					height = Math.Min(height, p.height);
+				}
+				return new System.Drawing.Size(width, height);
 			}
 			finally
 			{
