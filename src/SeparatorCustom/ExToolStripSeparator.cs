@@ -14,8 +14,11 @@ namespace SeparatorCustom{
 		private void ExtendedToolStripSeparator_Paint(object sender, PaintEventArgs e) {
 			ToolStripSeparator tss = (ToolStripSeparator)sender;
 			Size sz = tss.Size;
-			e.Graphics.FillRectangle( new SolidBrush( BackColor), 0, 0, sz.Width, sz.Height );
-			e.Graphics.DrawLine( new Pen( ForeColor ), 4, sz.Height / 2, sz.Width - 4, sz.Height / 2 );
+			using ( SolidBrush brush = new SolidBrush( BackColor) )
+			using ( Pen pen = new Pen( ForeColor ) ) {
+				e.Graphics.FillRectangle( brush, 0, 0, sz.Width, sz.Height );
+				e.Graphics.DrawLine( pen, 4, sz.Height / 2, sz.Width - 4, sz.Height / 2 );
+			}
 		}
 	}
 }

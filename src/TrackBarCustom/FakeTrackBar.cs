@@ -183,7 +183,9 @@ namespace TrackBarCustom {
 				using ( Graphics g = Graphics.FromImage( bmp) ) {
 
 					if ( BackgroundImage == null ) {
-						g.FillRectangle( new SolidBrush( this.BackColor ), this.ClientRectangle );
+						using ( Brush brushBack = new SolidBrush( this.BackColor ) ) {
+							g.FillRectangle( brushBack, this.ClientRectangle );
+						}
 					} else {
 						g.DrawImage( this.BackgroundImage, this.ClientRectangle );
 					}
@@ -191,7 +193,9 @@ namespace TrackBarCustom {
 					if ( Direction == Directions.Horizontal ) {
 						Point topLeft = new Point( margin, ( this.Height - Thick) / 2);
 						Size drawSize = new Size( this.Width - 2 * margin, Thick);
-						g.FillRectangle( new SolidBrush( barColorUnselected ), new Rectangle( topLeft.X + 2, topLeft.Y, drawSize.Width, drawSize.Height));
+						using ( Brush brushUnselected = new SolidBrush( barColorUnselected ) ) {
+							g.FillRectangle( brushUnselected, new Rectangle( topLeft.X + 2, topLeft.Y, drawSize.Width, drawSize.Height));
+						}
 
 						Point leftTop = new Point( margin, ( this.Height - ThickSelected) / 2);
 						// Selected length scales with (value-min)/(max-min); e.g. width 116,
@@ -212,7 +216,9 @@ namespace TrackBarCustom {
 					} else {
 						Point topLeft = new Point( ( this.Width - Thick) / 2, margin);
 						Size drawSize = new Size( Thick, this.Height - 2 * margin);
-						g.FillRectangle( new SolidBrush( barColorUnselected ), new Rectangle( topLeft.X, topLeft.Y, drawSize.Width, drawSize.Height - 2 ) );
+						using ( Brush brushUnselected = new SolidBrush( barColorUnselected ) ) {
+							g.FillRectangle( brushUnselected, new Rectangle( topLeft.X, topLeft.Y, drawSize.Width, drawSize.Height - 2 ) );
+						}
 
 						Point leftTop = new Point( ( this.Width - ThickSelected) / 2, margin);
 						// Vertical fill grows upward from the bottom, so its top is the bar height
@@ -246,7 +252,9 @@ namespace TrackBarCustom {
 			this.Value = Math.Min( Math.Max( minimum, a + minimum), maximum );
 
 			// Repaints at once so the thumb follows the drag.
-			this.OnPaint( new PaintEventArgs( this.CreateGraphics(), this.ClientRectangle));
+			using ( Graphics g = this.CreateGraphics() ) {
+				this.OnPaint( new PaintEventArgs( g, this.ClientRectangle ) );
+			}
 			base.OnMouseMove( e );
 		}
 
@@ -259,7 +267,9 @@ namespace TrackBarCustom {
 			int a = this.PointToValue( e.Location );
 			this.Value = Math.Min( Math.Max( minimum, a + minimum ), maximum );
 
-			this.OnPaint( new PaintEventArgs( this.CreateGraphics(), this.ClientRectangle ) );
+			using ( Graphics g = this.CreateGraphics() ) {
+				this.OnPaint( new PaintEventArgs( g, this.ClientRectangle ) );
+			}
 			base.OnMouseDown( e );
 		}
 
@@ -287,7 +297,9 @@ namespace TrackBarCustom {
 				return;
 			value = value_;
 
-			this.OnPaint( new PaintEventArgs( this.CreateGraphics(), this.ClientRectangle ) );
+			using ( Graphics g = this.CreateGraphics() ) {
+				this.OnPaint( new PaintEventArgs( g, this.ClientRectangle ) );
+			}
 			OnValueChange( new EventArgs() );
 		}
 		/// <summary>
@@ -302,7 +314,9 @@ namespace TrackBarCustom {
 			if ( value > maximum )
 				this.Value = maximum;
 
-			this.OnPaint( new PaintEventArgs( this.CreateGraphics(), this.ClientRectangle ) );
+			using ( Graphics g = this.CreateGraphics() ) {
+				this.OnPaint( new PaintEventArgs( g, this.ClientRectangle ) );
+			}
 		}
 		/// <summary>
 		/// Mirrors SetMax: a minimum above maximum is lowered to maximum and the value is pushed up
@@ -316,7 +330,9 @@ namespace TrackBarCustom {
 			if ( value < minimum )
 				this.Value = minimum;
 
-			this.OnPaint( new PaintEventArgs( this.CreateGraphics(), this.ClientRectangle ) );
+			using ( Graphics g = this.CreateGraphics() ) {
+				this.OnPaint( new PaintEventArgs( g, this.ClientRectangle ) );
+			}
 		}
 
 	}
