@@ -1575,9 +1575,10 @@ public partial class DSNP : Form
                     // 直接ファイルをレンダリングする
                     MainForm.Log.Write("RenderFileで再生");
                     // Fallback: the default graph builder picks the filters, and the control
-                    // interfaces come from the same graph object. On failure both MediaChanged and
-                    // MediaErrorOccured fire and false is returned; finally still runs.
-                    if (this.build.RenderFile(path_, path_) == DsHlp.S_OK)
+                    // interfaces come from the same graph object. A partial render (e.g. audio not
+                    // rendered) still plays. On failure both MediaChanged and MediaErrorOccured fire
+                    // and false is returned; finally still runs.
+                    if (this.build.RenderFile(path_, path_) >= DsHlp.S_OK)
                     {
                         this.mediaControl = (IMediaControl)this.graph;
                         this.mediaEvent = (IMediaEventEx)this.mediaControl;

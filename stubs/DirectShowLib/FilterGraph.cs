@@ -1,7 +1,8 @@
 // Stand-in for the DirectShow filter graph manager (CLSID_FilterGraph) and the interfaces DSNP casts
 // it to. RenderFile reads the clip's length, frame size and frame rate from the MP4 header boxes; the
 // position follows a clock at the set rate while running; the video window is a plain black child
-// control of the owner window. It decodes, paints and plays nothing.
+// control of the owner window. It decodes, paints and plays nothing: like DirectShow on a machine
+// with no sound device, RenderFile of a clip with a sound track reports that track as not rendered.
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -16,9 +17,11 @@ namespace DirectShowLib
         private const int S_OK = 0;
         private const int E_NOTIMPL = unchecked((int)0x80004001);
         private const int VFW_E_INVALID_FILE_FORMAT = unchecked((int)0x8004022F);
+        private const int VFW_S_AUDIO_NOT_RENDERED = 0x00040258;
 
         private double duration, fps, start, rate = 1;
         private int width, height, volume;
+        private bool sound;
         private FilterState state = FilterState.Stopped;
         private readonly Stopwatch clock = new Stopwatch();
         private readonly Panel video = new Panel { BackColor = Color.Black, Visible = false };
@@ -70,7 +73,7 @@ namespace DirectShowLib
             {
                 return ex.HResult;
             }
-            return duration > 0 ? S_OK : VFW_E_INVALID_FILE_FORMAT;
+            return duration > 0 ? (sound ? VFW_S_AUDIO_NOT_RENDERED : S_OK) : VFW_E_INVALID_FILE_FORMAT;
         }
 
         private static long U32(byte[] b, long i) => (long)b[i] << 24 | (long)b[i + 1] << 16 | (long)b[i + 2] << 8 | b[i + 3];
@@ -109,6 +112,7 @@ namespace DirectShowLib
                             height = trackHeight;
                             fps = trackFps;
                         }
+                        sound |= handler == "soun";
                         break;
                     case "mdia":
                     case "minf":

@@ -59,5 +59,20 @@ namespace MPlayer_FormVer.Tests
 			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.STOPPED));
 			Assert.Equal(0, app.Ui(() => player.PlayPosition));
 		}
+
+		[Fact]
+		public void ClipWithSoundPlays()
+		{
+			// The player renders no sound here, so the graph reports the audio stream as not rendered.
+			string root = Recorder.NewFolder();
+			string clip = System.IO.Path.Combine(root, "NORMAL", "160305142233.MP4");
+			System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(clip));
+			Recorder.Ffmpeg("-f lavfi -i testsrc=duration=2:size=320x240:rate=30 -f lavfi -i sine=duration=2 -pix_fmt yuv420p -c:v libx264 -c:a aac \"" + clip + "\"");
+			app.Ui(() => app.Form.RefreshPlayListFromFolder(root));
+			DSP player = app.Form.MediaPlayer;
+
+			app.Ui(() => MainWindowTests.Playlist(app).PlaySelectedIndex(0));
+			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PLAYING));
+		}
 	}
 }
