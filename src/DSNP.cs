@@ -504,17 +504,18 @@ public partial class DSNP : Form
 
     #region method
 
-    public void Dispose()
+    protected override void Dispose(bool disposing)
     {
-        // The timer is stopped and blocked from restarting before the graph is torn down, so no
-        // tick touches released COM objects.
+        // Runs on every disposal, also when the parent control disposes this form. The timer is
+        // stopped and blocked from restarting before the graph is torn down, so no tick touches
+        // released COM objects.
         this.btimerStop = true;
         this.timer.Stop();
 
         GC.SuppressFinalize(this);
         this.FreeResource();
         this.playList.Clear();
-        base.Dispose();
+        base.Dispose(disposing);
 
     }
 

@@ -74,5 +74,22 @@ namespace MPlayer_FormVer.Tests
 			app.Ui(() => MainWindowTests.Playlist(app).PlaySelectedIndex(0));
 			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PLAYING));
 		}
+
+		[Fact]
+		public void PlayerLetsGoOfItsClipWhenItsHostIsDisposed()
+		{
+			string clip = Recorder.Clip(Recorder.NewFolder(), "NORMAL", "160305142233", 2);
+			var host = app.Ui(() => new Panel());
+			DSP player = app.Ui(() => new DSP(host));
+			app.Ui(() =>
+			{
+				player.AddPlaylist(clip);
+				player.Play(0);
+			});
+			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PLAYING));
+
+			app.Ui(() => host.Dispose());
+			Assert.Equal(DSP.PLAYSTATE.UNLOAD, app.Ui(() => player.PlayState));
+		}
 	}
 }
