@@ -1448,11 +1448,13 @@ public partial class DSP
                     this.SetDrawPosition();
 
                     // The seek happens after preroll. The clock and start point restart at pos
-                    // before the final Run.
+                    // before the final Run, and the cached state follows it, as in DSNP, so a
+                    // Pause right after this call pauses.
                     this.PlayPosition = pos;
                     this.sw.Start();
                     this.dLastTime = pos;
                     mc.Run();
+                    this.nowState = PLAYSTATE.PLAYING;
 
                     this.btimerStop = false;
                     this.timer.Start();
