@@ -1465,6 +1465,8 @@ public partial class DSP
                 catch
                 {
                     this.FreeResource();
+                    this.btimerStop = false;
+                    this.timer.Start();
 
                     if (MediaErrorOccured != null)
                     {
