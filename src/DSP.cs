@@ -507,14 +507,17 @@ public partial class DSP
 
         #endregion
 
-        ~QTLP()
+        protected override void Dispose(bool disposing)
         {
-            // The timer is stopped and the graph released from the finalizer.
+            // The timer is stopped and the graph released on every disposal (by DSP, by the
+            // parent control, or from the finalizer); a running timer keeps the form from ever
+            // being finalized.
             this.btimerStop = true;
             this.timer.Stop();
             timer.Dispose();
             this.FreeResource();
             this.playList.Clear();
+            base.Dispose(disposing);
         }
 
         #region Windows Form デザイナで生成されたコード
