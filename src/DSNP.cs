@@ -515,6 +515,7 @@ public partial class DSNP : Form
         GC.SuppressFinalize(this);
         this.FreeResource();
         this.playList.Clear();
+        Application.RemoveMessageFilter(this.fullWnd);
         base.Dispose(disposing);
 
     }

@@ -517,6 +517,7 @@ public partial class DSP
             timer.Dispose();
             this.FreeResource();
             this.playList.Clear();
+            Application.RemoveMessageFilter(this.fullWnd);
             base.Dispose(disposing);
         }
 
