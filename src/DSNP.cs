@@ -498,7 +498,7 @@ public partial class DSNP : Form
 
     ~DSNP()
     {
-        this.Dispose();
+        this.Dispose(false);
     }
     #endregion
 

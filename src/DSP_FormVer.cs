@@ -88,7 +88,8 @@ public partial class DSP : Form
 
     ~DSP()
     {
-        this.Dispose();
+        // Dispose(false): the forms and controls are not disposed on the finalizer thread.
+        this.Dispose(false);
     }
 
     /// <summary>
