@@ -209,8 +209,8 @@ public partial class DSNP
             while (enumMedia.Next(1, media, IntPtr.Zero) == 0)
             {
 
+                DsUtils.FreeAMMediaType(mediaType);
                 mediaType = media[0];
-                DsUtils.FreeAMMediaType(media[0]);
                 media[0] = null;
 
             }
