@@ -53,7 +53,8 @@ public partial class DSNP
 
             Guid iid = typeof(DirectShowLib.IBaseFilter).GUID;
 
-            foreach (DsDevice dev in DsDevice.GetDevicesOfCat(category_))
+            DsDevice[] devices = DsDevice.GetDevicesOfCat(category_);
+            foreach (DsDevice dev in devices)
             {
                 if (dev.Name != null && dev.Name.CompareTo(friendlyname_) == 0)
                 {
@@ -69,6 +70,10 @@ public partial class DSNP
                     break;
 
                 }
+            }
+            foreach (DsDevice dev in devices)
+            {
+                dev.Dispose();
             }
             if (filter == null)
             {

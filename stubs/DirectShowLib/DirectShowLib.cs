@@ -38,13 +38,16 @@ namespace DirectShowLib
         public static void FreeAMMediaType(AMMediaType mt) { }
     }
 
-    public class DsDevice
+    public class DsDevice : IDisposable
     {
         public string Name { get; }
         public IMoniker Mon { get; }
 
         // No DirectShow filter (LAV or other) is installed here.
         public static DsDevice[] GetDevicesOfCat(Guid category) => new DsDevice[0];
+
+        // Releases the device's moniker in DirectShowLib; the stand-in holds none.
+        public void Dispose() { }
     }
 
     public interface IEnumFilters
