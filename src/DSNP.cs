@@ -702,8 +702,7 @@ public partial class DSNP : Form
             if (this.playList.Count > 0)
             {
                 this.currentIndex = 0;
-                Play(this.currentIndex, 0);
-                return true;
+                return Play(this.currentIndex, 0);
             }
             return false;
         }
@@ -785,9 +784,7 @@ public partial class DSNP : Form
             p = this.rearList.ContainsKey(path) ? this.rearList[path] : path;
         }
 
-        Play(p, sec_);
-
-        return true;
+        return Play(p, sec_);
     }
 
 

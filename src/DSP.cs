@@ -139,9 +139,7 @@ public partial class DSP
             }
 
             
-            Play(p, pos);
-
-            return true;
+            return Play(p, pos);
         }
         /// <summary>
         /// 停止
