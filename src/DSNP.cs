@@ -964,12 +964,12 @@ public partial class DSNP : Form
             ClearPlayList();
         }
 
-        // Rear files are keyed by the front path. A front path added twice with a rear path makes
-        // Dictionary.Add throw ArgumentException after the playlist entry was already added.
+        // Rear files are keyed by the front path. A front path added twice with a rear path keeps
+        // the last rear path.
         this.playList.Add(filePath);
         if (!string.IsNullOrEmpty(rearPath))
         {
-            this.rearList.Add(filePath, rearPath);
+            this.rearList[filePath] = rearPath;
         }
     }
 
@@ -983,11 +983,11 @@ public partial class DSNP : Form
         this.playList.AddRange(filePaths);
         if (rearPaths != null)
         {
-            // Same rule for the list form: a front path that is already mapped throws partway
-            // through the copy.
+            // Same rule for the list form: a front path that is already mapped takes the new rear
+            // path.
             foreach (var item in rearPaths)
             {
-                rearList.Add(item.Key, item.Value);
+                rearList[item.Key] = item.Value;
             }
         }
     }

@@ -302,11 +302,11 @@ public partial class DSP
             }
 
             // Rear paths are keyed by the front path. Adding one for a front path that is already
-            // mapped throws ArgumentException after the playlist entry was added.
+            // mapped replaces its rear path.
             this.playList.Add(filePath);
             if (!string.IsNullOrEmpty(rearPath))
             {
-                this.rearList.Add(filePath, rearPath);
+                this.rearList[filePath] = rearPath;
             }
         }
 
