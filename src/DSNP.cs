@@ -498,23 +498,25 @@ public partial class DSNP : Form
 
     ~DSNP()
     {
-        this.Dispose();
+        this.Dispose(false);
     }
     #endregion
 
     #region method
 
-    public void Dispose()
+    protected override void Dispose(bool disposing)
     {
-        // The timer is stopped and blocked from restarting before the graph is torn down, so no
-        // tick touches released COM objects.
+        // Runs on every disposal, also when the parent control disposes this form. The timer is
+        // stopped and blocked from restarting before the graph is torn down, so no tick touches
+        // released COM objects.
         this.btimerStop = true;
         this.timer.Stop();
 
         GC.SuppressFinalize(this);
         this.FreeResource();
         this.playList.Clear();
-        base.Dispose();
+        Application.RemoveMessageFilter(this.fullWnd);
+        base.Dispose(disposing);
 
     }
 
@@ -700,8 +702,7 @@ public partial class DSNP : Form
             if (this.playList.Count > 0)
             {
                 this.currentIndex = 0;
-                Play(this.currentIndex, 0);
-                return true;
+                return Play(this.currentIndex, 0);
             }
             return false;
         }
@@ -783,9 +784,7 @@ public partial class DSNP : Form
             p = this.rearList.ContainsKey(path) ? this.rearList[path] : path;
         }
 
-        Play(p, sec_);
-
-        return true;
+        return Play(p, sec_);
     }
 
 
@@ -965,12 +964,12 @@ public partial class DSNP : Form
             ClearPlayList();
         }
 
-        // Rear files are keyed by the front path. A front path added twice with a rear path makes
-        // Dictionary.Add throw ArgumentException after the playlist entry was already added.
+        // Rear files are keyed by the front path. A front path added twice with a rear path keeps
+        // the last rear path.
         this.playList.Add(filePath);
         if (!string.IsNullOrEmpty(rearPath))
         {
-            this.rearList.Add(filePath, rearPath);
+            this.rearList[filePath] = rearPath;
         }
     }
 
@@ -984,11 +983,11 @@ public partial class DSNP : Form
         this.playList.AddRange(filePaths);
         if (rearPaths != null)
         {
-            // Same rule for the list form: a front path that is already mapped throws partway
-            // through the copy.
+            // Same rule for the list form: a front path that is already mapped takes the new rear
+            // path.
             foreach (var item in rearPaths)
             {
-                rearList.Add(item.Key, item.Value);
+                rearList[item.Key] = item.Value;
             }
         }
     }
@@ -1575,9 +1574,10 @@ public partial class DSNP : Form
                     // 直接ファイルをレンダリングする
                     MainForm.Log.Write("RenderFileで再生");
                     // Fallback: the default graph builder picks the filters, and the control
-                    // interfaces come from the same graph object. On failure both MediaChanged and
-                    // MediaErrorOccured fire and false is returned; finally still runs.
-                    if (this.build.RenderFile(path_, path_) == DsHlp.S_OK)
+                    // interfaces come from the same graph object. A partial render (e.g. audio not
+                    // rendered) still plays. On failure both MediaChanged and MediaErrorOccured fire
+                    // and false is returned; finally still runs.
+                    if (this.build.RenderFile(path_, path_) >= DsHlp.S_OK)
                     {
                         this.mediaControl = (IMediaControl)this.graph;
                         this.mediaEvent = (IMediaEventEx)this.mediaControl;

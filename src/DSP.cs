@@ -139,9 +139,7 @@ public partial class DSP
             }
 
             
-            Play(p, pos);
-
-            return true;
+            return Play(p, pos);
         }
         /// <summary>
         /// 停止
@@ -304,11 +302,11 @@ public partial class DSP
             }
 
             // Rear paths are keyed by the front path. Adding one for a front path that is already
-            // mapped throws ArgumentException after the playlist entry was added.
+            // mapped replaces its rear path.
             this.playList.Add(filePath);
             if (!string.IsNullOrEmpty(rearPath))
             {
-                this.rearList.Add(filePath, rearPath);
+                this.rearList[filePath] = rearPath;
             }
         }
 
@@ -507,14 +505,18 @@ public partial class DSP
 
         #endregion
 
-        ~QTLP()
+        protected override void Dispose(bool disposing)
         {
-            // The timer is stopped and the graph released from the finalizer.
+            // The timer is stopped and the graph released on every disposal (by DSP, by the
+            // parent control, or from the finalizer); a running timer keeps the form from ever
+            // being finalized.
             this.btimerStop = true;
             this.timer.Stop();
             timer.Dispose();
             this.FreeResource();
             this.playList.Clear();
+            Application.RemoveMessageFilter(this.fullWnd);
+            base.Dispose(disposing);
         }
 
         #region Windows Form デザイナで生成されたコード
@@ -1448,11 +1450,13 @@ public partial class DSP
                     this.SetDrawPosition();
 
                     // The seek happens after preroll. The clock and start point restart at pos
-                    // before the final Run.
+                    // before the final Run, and the cached state follows it, as in DSNP, so a
+                    // Pause right after this call pauses.
                     this.PlayPosition = pos;
                     this.sw.Start();
                     this.dLastTime = pos;
                     mc.Run();
+                    this.nowState = PLAYSTATE.PLAYING;
 
                     this.btimerStop = false;
                     this.timer.Start();
@@ -1463,6 +1467,8 @@ public partial class DSP
                 catch
                 {
                     this.FreeResource();
+                    this.btimerStop = false;
+                    this.timer.Start();
 
                     if (MediaErrorOccured != null)
                     {
