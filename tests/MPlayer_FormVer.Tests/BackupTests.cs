@@ -111,6 +111,24 @@ namespace MPlayer_FormVer.Tests
 		}
 
 		[Fact]
+		public void BackupTakesAClipWhoseLogHasNoTripId()
+		{
+			string card = Recorder.Card();
+			// The first clip's log names no trip.
+			string log = Path.Combine(card, "NORMAL", "160305142233.NMEA");
+			File.WriteAllText(log, File.ReadAllText(log).Replace("$GTRIP,T160305142233", "$GTRIP,"));
+			string backup = Recorder.NewFolder();
+			app.Ui(() => app.Form.RefreshPlayListFromFolder(card));
+			WithBackupPath(backup, () =>
+			{
+				app.Ui(() => app.Form.BeginInvoke((Action)(() => app.Find<Button>("buttonBackup").PerformClick())));
+				Execute(Shown<BackupWindow>(), 0);
+			});
+
+			Assert.Equal(new[] { "NORMAL/160305142233.MP4", "NORMAL/160305142233.NMEA" }, Files(Directory.GetDirectories(backup).Single()));
+		}
+
+		[Fact]
 		public void CleanupDeletesChosenFilesAndEmptiedFolders()
 		{
 			string backup = Recorder.NewFolder();

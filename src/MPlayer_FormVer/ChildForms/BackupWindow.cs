@@ -181,10 +181,11 @@ namespace MPlayer_FormVer.ChildForms
                     if (File.Exists(dInfo.FilePath))
                     {
                         var buInfo = new BackupVideoInfo(dInfo, rearFiles);
-                        // Only the first row of each TripID run gets FirstOfTrip; the check relies
-                        // on files being grouped by trip, since a trip that appears again after
-                        // another trip gets a second first row.
-                        if (dInfo.TripID != tripId && dInfo.TripID != String.Empty)
+                        // Only the first row of each TripID run gets FirstOfTrip, and the very
+                        // first row always does, so a trip with an empty ID has one too; the check
+                        // relies on files being grouped by trip, since a trip that appears again
+                        // after another trip gets a second first row.
+                        if (dInfo.TripID != tripId || buInfos.Count == 0)
                         {
                             buInfo.FirstOfTrip = true;
                             tripId = dInfo.TripID;
