@@ -128,6 +128,33 @@ namespace MPlayer_FormVer.Tests
 			Assert.Equal(new[] { "NORMAL/160305142233.MP4", "NORMAL/160305142233.NMEA" }, Files(Directory.GetDirectories(backup).Single()));
 		}
 
+		/// <summary>
+		/// Opens the clean-up of the backup folder and waits for its folder choice.
+		/// </summary>
+		private SelectFolderWindow Cleanup()
+		{
+			app.Ui(() => app.Form.BeginInvoke((Action)(() => ((ToolStripMenuItem)app.Find<MenuStrip>("menuStrip").Items["backupToolStripMenuItem"]).DropDownItems["cleanupMenuItem"].PerformClick())));
+			return Shown<SelectFolderWindow>();
+		}
+
+		[Fact]
+		public void CleanupChoiceStaysWhenAFolderIsMade()
+		{
+			string backup = Recorder.NewFolder();
+			Directory.CreateDirectory(Path.Combine(backup, "atrip"));
+			Directory.CreateDirectory(Path.Combine(backup, "trip"));
+			WithBackupPath(backup, () =>
+			{
+				SelectFolderWindow select = Cleanup();
+				ComboBox list = Child<ComboBox>(select, "comboList");
+				app.Ui(() => list.SelectedIndex = 1);
+				Directory.CreateDirectory(Path.Combine(backup, "new"));
+				Assert.True(app.WaitFor(() => list.Items.Count == 3));
+				Assert.Equal(Path.Combine(backup, "trip"), app.Ui(() => select.SelectedFolder));
+				app.Ui(() => Child<Button>(select, "buttonCancel").PerformClick());
+			});
+		}
+
 		[Fact]
 		public void CleanupDeletesChosenFilesAndEmptiedFolders()
 		{
@@ -138,8 +165,7 @@ namespace MPlayer_FormVer.Tests
 			File.WriteAllBytes(Path.Combine(folder, "EVENT", "160305142300.THM"), new byte[16]);
 			WithBackupPath(backup, () =>
 			{
-				app.Ui(() => app.Form.BeginInvoke((Action)(() => ((ToolStripMenuItem)app.Find<MenuStrip>("menuStrip").Items["backupToolStripMenuItem"]).DropDownItems["cleanupMenuItem"].PerformClick())));
-				SelectFolderWindow select = Shown<SelectFolderWindow>();
+				SelectFolderWindow select = Cleanup();
 				Assert.Equal("trip", app.Ui(() => Child<ComboBox>(select, "comboList").Text));
 				app.Ui(() => Child<Button>(select, "buttonOK").PerformClick());
 				Execute(Shown<BackupWindow>(), 1, 2, 3);

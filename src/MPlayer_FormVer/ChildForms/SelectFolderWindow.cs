@@ -400,7 +400,7 @@ namespace MPlayer_FormVer.ChildForms {
 						target.SelectedIndex = 0;
 					} else {
 						// 古いドロップダウンに選択項目があったらそれを探して
-						int selIndex = this.ReturnComboboxIndex(this.comboList, oldString);
+						int selIndex = target.Items.IndexOf(oldString);
 						// 見つかればそこをそのまま選択し直すが、見つからなかったときは先頭を選択しておく
 						target.SelectedIndex = (selIndex >= 0) ? selIndex : 0;
 					}
