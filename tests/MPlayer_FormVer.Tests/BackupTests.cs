@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -152,6 +153,26 @@ namespace MPlayer_FormVer.Tests
 				Assert.True(app.WaitFor(() => list.Items.Count == 3));
 				Assert.Equal(Path.Combine(backup, "trip"), app.Ui(() => select.SelectedFolder));
 				app.Ui(() => Child<Button>(select, "buttonCancel").PerformClick());
+			});
+		}
+
+		[Fact]
+		public void CleanupShowsThumbnailsMadeWhileItIsOpen()
+		{
+			string backup = Recorder.NewFolder();
+			// Clips of their own, so that no earlier test made their thumbnails.
+			Recorder.Clip(Path.Combine(backup, "trip"), "NORMAL", "160305151500", 2);
+			Recorder.Clip(Path.Combine(backup, "trip"), "NORMAL", "160305151502", 2);
+			WithBackupPath(backup, () =>
+			{
+				SelectFolderWindow select = Cleanup();
+				app.Ui(() => Child<Button>(select, "buttonOK").PerformClick());
+				BackupWindow bw = Shown<BackupWindow>();
+				DataGridViewCell cell = app.Ui(() => Child<DataGridView>(bw, "dataGrid").Rows[0].Cells[(int)BackupWindow.ColumnHeaders.Thumbs]);
+				// The first frame of ffmpeg's test picture, not a blank placeholder.
+				Assert.True(app.WaitFor(() => ((Bitmap)cell.Value).GetPixel(96, 54).GetBrightness() > 0));
+				app.Ui(() => Child<Button>(bw, "buttonCancel").PerformClick());
+				Assert.True(app.WaitFor(() => bw.IsDisposed));
 			});
 		}
 

@@ -228,7 +228,10 @@ namespace MPlayer_FormVer.ChildForms
                 }
                 else
                 {
-                    Image thumb = ImageProcess.GetThumbnail(Path.Combine(thumbSearchPath, buInfos[id].Thumb), thumSize);
+                    // A thumbnail not made yet shows nullImg, which FsThumbnail_Added replaces
+                    // once the file appears.
+                    string thumbPath = Path.Combine(thumbSearchPath, buInfos[id].Thumb);
+                    Image thumb = File.Exists(thumbPath) ? ImageProcess.GetThumbnail(thumbPath, thumSize) : nullImg;
                     dataGrid.Rows[id].Cells[(int)ColumnHeaders.Thumbs].Value = thumb;
                     dataGrid.Rows[id].Cells[(int)ColumnHeaders.Events].Value = buInfos[id].EventName + (rearFiles.ContainsKey(dInfo.FilePath) ? "\n" + Properties.Resources.STRING_EXIST_SURROUND : string.Empty);
                 }
@@ -589,10 +592,13 @@ namespace MPlayer_FormVer.ChildForms
                     {
                         try
                         {
+                            // The cell gets a copy, since an image read from a stream needs the
+                            // stream for as long as it is drawn.
                             using (FileStream stream = new FileStream(filepath, FileMode.Open, FileAccess.Read))
+                            using (Image image = Image.FromStream(stream))
                             lock (dataGrid.Rows[i].Cells[3])
                             {
-                                dataGrid.Rows[i].Cells[3].Value = Image.FromStream(stream);
+                                dataGrid.Rows[i].Cells[3].Value = new Bitmap(image);
                             }
                         }
                         catch (IOException ioe)
