@@ -547,6 +547,12 @@ namespace MPlayer_FormVer.ChildForms
 					}
 					GoProc(proc, arg);
 					reportProgressFunc();
+					// A cancel stops here, before the other parts, the join and the move.
+					if (e.Cancel)
+					{
+						Environment.CurrentDirectory = Application.StartupPath;
+						return;
+					}
 					double lengthSec = enc.Videos[ii].Length / 1000.0;
 					if (ii == 0)
 						lengthSec = (enc.Videos[ii].Length - enc.StartTime) / 1000.0;
@@ -570,6 +576,12 @@ namespace MPlayer_FormVer.ChildForms
 				GoProc(proc, arg);
 				reportProgressFunc();
 				dontUpdateProgress = false;
+				// A join cut short by a cancel is not moved to the output.
+				if (e.Cancel)
+				{
+					Environment.CurrentDirectory = Application.StartupPath;
+					return;
+				}
 				MainForm.Log.Write("ファイル結合完了");
 				try
 				{
