@@ -355,7 +355,7 @@ namespace MPlayer_FormVer.ChildForms
 
 			if(!e.Cancelled)
 			{
-				if(File.Exists(outFileName))
+				if(e.Error == null && File.Exists(outFileName))
 				{ 
 					MessageBox.Show(this,
 						Properties.Resources.STRING_CUTVIDEO_DONE);
@@ -414,13 +414,14 @@ namespace MPlayer_FormVer.ChildForms
 			try
 			{
 				// Any previous output is removed first, so the File.Exists check after the run
-				// reflects only this export. If the delete fails, nothing is encoded.
+				// reflects only this export. If the delete fails, nothing is encoded and the
+				// error goes to the completion handler.
 				File.Delete(outFileName);
 			}
 			catch (Exception x)
 			{
 				MainForm.Log.Write(x.ToString());
-				return;
+				throw;
 			}
 
 			// Blocks until FFmpeg exits. On cancel it kills the process and sets e.Cancel, so the
