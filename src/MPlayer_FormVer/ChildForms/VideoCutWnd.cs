@@ -306,6 +306,7 @@ namespace MPlayer_FormVer.ChildForms
 				}
 			}
 			enc.Dispose();
+			elapsedTimer.Dispose();
 			MainForm.Instance.EnableMenu(true);
 		}
 
@@ -693,7 +694,8 @@ namespace MPlayer_FormVer.ChildForms
 			p_.StartInfo.CreateNoWindow = true;
 			// FFmpeg writes its progress lines to stderr, which is read asynchronously.
 			p_.StartInfo.RedirectStandardError = true;
-			// for reporting encode progress
+			// for reporting encode progress; the process is reused, so the handler is attached only once
+			p_.ErrorDataReceived -= new DataReceivedEventHandler(ErrorDataReceived);
 			p_.ErrorDataReceived += new DataReceivedEventHandler(ErrorDataReceived);
 			p_.Start();
 		}
