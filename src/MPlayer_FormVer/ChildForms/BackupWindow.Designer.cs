@@ -18,10 +18,10 @@ namespace MPlayer_FormVer.ChildForms
         /// <param name="disposing">マネージド リソースが破棄される場合 true、破棄されない場合は false です。</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
                 nullImg.Dispose();
-                components.Dispose();
+                components?.Dispose();
             }
             base.Dispose(disposing);
         }

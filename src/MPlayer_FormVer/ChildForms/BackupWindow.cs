@@ -460,10 +460,12 @@ namespace MPlayer_FormVer.ChildForms
                 // timeout handling
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
-                // This busy-waits on the UI thread for up to 5 seconds; the worker may still be
+                // This waits on the UI thread for up to 5 seconds, pumping messages, since IsBusy
+                // clears only when the worker's end is handled there; the worker may still be
                 // blocked in WaitForExit, so the spawned processes are killed next.
                 while (thumBgWorker.IsBusy)
                 {
+                    Application.DoEvents();
                     if (sw.Elapsed.TotalSeconds > 5)
                     {
                         normal = false;
@@ -773,7 +775,12 @@ namespace MPlayer_FormVer.ChildForms
             try
             {
                 // A cast failure on a file cell's value is treated as nothing selected.
-                return dataGrid.Rows.Cast<DataGridViewRow>().Select(cellRow => (bool)cellRow.Cells[(int)ColumnHeaders.Files].Value).Where(d => d == true).Count() > 0;
+                if (dataGrid.Rows.Cast<DataGridViewRow>().Select(cellRow => (bool)cellRow.Cells[(int)ColumnHeaders.Files].Value).Where(d => d == true).Count() > 0)
+                {
+                    return true;
+                }
+                MessageBox.Show(this, Properties.Resources.STRING_NO_SELECT);
+                return false;
             }
             catch
             {
@@ -836,8 +843,6 @@ namespace MPlayer_FormVer.ChildForms
             }
 
             // 処理開始
-            isBackupWorking = true;
-            EnableDisableForms(isBackupWorking);
             sourceFiles = new List<string>();
             destinations = new List<string>();
             var ft = new FileTreat();
@@ -912,6 +917,10 @@ namespace MPlayer_FormVer.ChildForms
                 MessageBox.Show(this, Properties.Resources.STRING_FILE_NOT_READABLE);
                 return;
             }
+
+            // Working only once the checks have passed, so a failed one leaves the window closable.
+            isBackupWorking = true;
+            EnableDisableForms(isBackupWorking);
 
             // Watcher無効化
             if (fsWatcherSourceFolder != null)
