@@ -29,7 +29,9 @@ namespace MPlayer_FormVer.ChildForms {
 			this.buttonFolder.Text = Properties.Resources.STRING_LOAD_FROM_BACKUP;
 			this.buttonFile.Text = Properties.Resources.STRING_LOAD_FROM_FILE;
 
-			this.toolTip = new ToolTip();
+			// The designer's Dispose disposes the tooltip through components.
+			this.components = new System.ComponentModel.Container();
+			this.toolTip = new ToolTip(this.components);
 			this.toolTip.SetToolTip(this.buttonCard, Properties.Resources.STRING_LOAD_FROM_CARD_TIPS);
 			this.toolTip.SetToolTip(this.buttonFolder, Properties.Resources.STRING_LOAD_FROM_BACKUP_TIPS);
 			this.toolTip.SetToolTip(this.buttonFile, Properties.Resources.STRING_LOAD_FROM_FILE_TIPS);

@@ -324,6 +324,9 @@ namespace MPlayer_FormVer.ChildForms {
 			try {
 				if (Directory.Exists(path)) {
 					this.fsWatcher = new FileSystemWatcher();
+					// The designer's Dispose disposes the watcher through components.
+					this.components = new System.ComponentModel.Container();
+					this.components.Add(this.fsWatcher);
 					this.fsWatcher.Path = path;
 
 					// Only folder create, rename and delete raise events. File changes are not
