@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -111,6 +112,71 @@ namespace MPlayer_FormVer.Tests
 		}
 
 		[Fact]
+		public void BackupTakesAClipWhoseLogHasNoTripId()
+		{
+			string card = Recorder.Card();
+			// The first clip's log names no trip.
+			string log = Path.Combine(card, "NORMAL", "160305142233.NMEA");
+			File.WriteAllText(log, File.ReadAllText(log).Replace("$GTRIP,T160305142233", "$GTRIP,"));
+			string backup = Recorder.NewFolder();
+			app.Ui(() => app.Form.RefreshPlayListFromFolder(card));
+			WithBackupPath(backup, () =>
+			{
+				app.Ui(() => app.Form.BeginInvoke((Action)(() => app.Find<Button>("buttonBackup").PerformClick())));
+				Execute(Shown<BackupWindow>(), 0);
+			});
+
+			Assert.Equal(new[] { "NORMAL/160305142233.MP4", "NORMAL/160305142233.NMEA" }, Files(Directory.GetDirectories(backup).Single()));
+		}
+
+		/// <summary>
+		/// Opens the clean-up of the backup folder and waits for its folder choice.
+		/// </summary>
+		private SelectFolderWindow Cleanup()
+		{
+			app.Ui(() => app.Form.BeginInvoke((Action)(() => ((ToolStripMenuItem)app.Find<MenuStrip>("menuStrip").Items["backupToolStripMenuItem"]).DropDownItems["cleanupMenuItem"].PerformClick())));
+			return Shown<SelectFolderWindow>();
+		}
+
+		[Fact]
+		public void CleanupChoiceStaysWhenAFolderIsMade()
+		{
+			string backup = Recorder.NewFolder();
+			Directory.CreateDirectory(Path.Combine(backup, "atrip"));
+			Directory.CreateDirectory(Path.Combine(backup, "trip"));
+			WithBackupPath(backup, () =>
+			{
+				SelectFolderWindow select = Cleanup();
+				ComboBox list = Child<ComboBox>(select, "comboList");
+				app.Ui(() => list.SelectedIndex = 1);
+				Directory.CreateDirectory(Path.Combine(backup, "new"));
+				Assert.True(app.WaitFor(() => list.Items.Count == 3));
+				Assert.Equal(Path.Combine(backup, "trip"), app.Ui(() => select.SelectedFolder));
+				app.Ui(() => Child<Button>(select, "buttonCancel").PerformClick());
+			});
+		}
+
+		[Fact]
+		public void CleanupShowsThumbnailsMadeWhileItIsOpen()
+		{
+			string backup = Recorder.NewFolder();
+			// Clips of their own, so that no earlier test made their thumbnails.
+			Recorder.Clip(Path.Combine(backup, "trip"), "NORMAL", "160305151500", 2);
+			Recorder.Clip(Path.Combine(backup, "trip"), "NORMAL", "160305151502", 2);
+			WithBackupPath(backup, () =>
+			{
+				SelectFolderWindow select = Cleanup();
+				app.Ui(() => Child<Button>(select, "buttonOK").PerformClick());
+				BackupWindow bw = Shown<BackupWindow>();
+				DataGridViewCell cell = app.Ui(() => Child<DataGridView>(bw, "dataGrid").Rows[0].Cells[(int)BackupWindow.ColumnHeaders.Thumbs]);
+				// The first frame of ffmpeg's test picture, not a blank placeholder.
+				Assert.True(app.WaitFor(() => ((Bitmap)cell.Value).GetPixel(96, 54).GetBrightness() > 0));
+				app.Ui(() => Child<Button>(bw, "buttonCancel").PerformClick());
+				Assert.True(app.WaitFor(() => bw.IsDisposed));
+			});
+		}
+
+		[Fact]
 		public void CleanupDeletesChosenFilesAndEmptiedFolders()
 		{
 			string backup = Recorder.NewFolder();
@@ -120,8 +186,7 @@ namespace MPlayer_FormVer.Tests
 			File.WriteAllBytes(Path.Combine(folder, "EVENT", "160305142300.THM"), new byte[16]);
 			WithBackupPath(backup, () =>
 			{
-				app.Ui(() => app.Form.BeginInvoke((Action)(() => ((ToolStripMenuItem)app.Find<MenuStrip>("menuStrip").Items["backupToolStripMenuItem"]).DropDownItems["cleanupMenuItem"].PerformClick())));
-				SelectFolderWindow select = Shown<SelectFolderWindow>();
+				SelectFolderWindow select = Cleanup();
 				Assert.Equal("trip", app.Ui(() => Child<ComboBox>(select, "comboList").Text));
 				app.Ui(() => Child<Button>(select, "buttonOK").PerformClick());
 				Execute(Shown<BackupWindow>(), 1, 2, 3);

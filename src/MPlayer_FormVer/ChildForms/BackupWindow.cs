@@ -181,10 +181,11 @@ namespace MPlayer_FormVer.ChildForms
                     if (File.Exists(dInfo.FilePath))
                     {
                         var buInfo = new BackupVideoInfo(dInfo, rearFiles);
-                        // Only the first row of each TripID run gets FirstOfTrip; the check relies
-                        // on files being grouped by trip, since a trip that appears again after
-                        // another trip gets a second first row.
-                        if (dInfo.TripID != tripId && dInfo.TripID != String.Empty)
+                        // Only the first row of each TripID run gets FirstOfTrip, and the very
+                        // first row always does, so a trip with an empty ID has one too; the check
+                        // relies on files being grouped by trip, since a trip that appears again
+                        // after another trip gets a second first row.
+                        if (dInfo.TripID != tripId || buInfos.Count == 0)
                         {
                             buInfo.FirstOfTrip = true;
                             tripId = dInfo.TripID;
@@ -227,7 +228,10 @@ namespace MPlayer_FormVer.ChildForms
                 }
                 else
                 {
-                    Image thumb = ImageProcess.GetThumbnail(Path.Combine(thumbSearchPath, buInfos[id].Thumb), thumSize);
+                    // A thumbnail not made yet shows nullImg, which FsThumbnail_Added replaces
+                    // once the file appears.
+                    string thumbPath = Path.Combine(thumbSearchPath, buInfos[id].Thumb);
+                    Image thumb = File.Exists(thumbPath) ? ImageProcess.GetThumbnail(thumbPath, thumSize) : nullImg;
                     dataGrid.Rows[id].Cells[(int)ColumnHeaders.Thumbs].Value = thumb;
                     dataGrid.Rows[id].Cells[(int)ColumnHeaders.Events].Value = buInfos[id].EventName + (rearFiles.ContainsKey(dInfo.FilePath) ? "\n" + Properties.Resources.STRING_EXIST_SURROUND : string.Empty);
                 }
@@ -456,10 +460,12 @@ namespace MPlayer_FormVer.ChildForms
                 // timeout handling
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
-                // This busy-waits on the UI thread for up to 5 seconds; the worker may still be
+                // This waits on the UI thread for up to 5 seconds, pumping messages, since IsBusy
+                // clears only when the worker's end is handled there; the worker may still be
                 // blocked in WaitForExit, so the spawned processes are killed next.
                 while (thumBgWorker.IsBusy)
                 {
+                    Application.DoEvents();
                     if (sw.Elapsed.TotalSeconds > 5)
                     {
                         normal = false;
@@ -588,10 +594,13 @@ namespace MPlayer_FormVer.ChildForms
                     {
                         try
                         {
+                            // The cell gets a copy, since an image read from a stream needs the
+                            // stream for as long as it is drawn.
                             using (FileStream stream = new FileStream(filepath, FileMode.Open, FileAccess.Read))
+                            using (Image image = Image.FromStream(stream))
                             lock (dataGrid.Rows[i].Cells[3])
                             {
-                                dataGrid.Rows[i].Cells[3].Value = Image.FromStream(stream);
+                                dataGrid.Rows[i].Cells[3].Value = new Bitmap(image);
                             }
                         }
                         catch (IOException ioe)
@@ -766,7 +775,12 @@ namespace MPlayer_FormVer.ChildForms
             try
             {
                 // A cast failure on a file cell's value is treated as nothing selected.
-                return dataGrid.Rows.Cast<DataGridViewRow>().Select(cellRow => (bool)cellRow.Cells[(int)ColumnHeaders.Files].Value).Where(d => d == true).Count() > 0;
+                if (dataGrid.Rows.Cast<DataGridViewRow>().Select(cellRow => (bool)cellRow.Cells[(int)ColumnHeaders.Files].Value).Where(d => d == true).Count() > 0)
+                {
+                    return true;
+                }
+                MessageBox.Show(this, Properties.Resources.STRING_NO_SELECT);
+                return false;
             }
             catch
             {
@@ -829,8 +843,6 @@ namespace MPlayer_FormVer.ChildForms
             }
 
             // 処理開始
-            isBackupWorking = true;
-            EnableDisableForms(isBackupWorking);
             sourceFiles = new List<string>();
             destinations = new List<string>();
             var ft = new FileTreat();
@@ -905,6 +917,10 @@ namespace MPlayer_FormVer.ChildForms
                 MessageBox.Show(this, Properties.Resources.STRING_FILE_NOT_READABLE);
                 return;
             }
+
+            // Working only once the checks have passed, so a failed one leaves the window closable.
+            isBackupWorking = true;
+            EnableDisableForms(isBackupWorking);
 
             // Watcher無効化
             if (fsWatcherSourceFolder != null)

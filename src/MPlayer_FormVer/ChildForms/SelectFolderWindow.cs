@@ -324,6 +324,9 @@ namespace MPlayer_FormVer.ChildForms {
 			try {
 				if (Directory.Exists(path)) {
 					this.fsWatcher = new FileSystemWatcher();
+					// The designer's Dispose disposes the watcher through components.
+					this.components = new System.ComponentModel.Container();
+					this.components.Add(this.fsWatcher);
 					this.fsWatcher.Path = path;
 
 					// Only folder create, rename and delete raise events. File changes are not
@@ -400,7 +403,7 @@ namespace MPlayer_FormVer.ChildForms {
 						target.SelectedIndex = 0;
 					} else {
 						// 古いドロップダウンに選択項目があったらそれを探して
-						int selIndex = this.ReturnComboboxIndex(this.comboList, oldString);
+						int selIndex = target.Items.IndexOf(oldString);
 						// 見つかればそこをそのまま選択し直すが、見つからなかったときは先頭を選択しておく
 						target.SelectedIndex = (selIndex >= 0) ? selIndex : 0;
 					}

@@ -306,6 +306,7 @@ namespace MPlayer_FormVer.ChildForms
 				}
 			}
 			enc.Dispose();
+			elapsedTimer.Dispose();
 			MainForm.Instance.EnableMenu(true);
 		}
 
@@ -355,7 +356,7 @@ namespace MPlayer_FormVer.ChildForms
 
 			if(!e.Cancelled)
 			{
-				if(File.Exists(outFileName))
+				if(e.Error == null && File.Exists(outFileName))
 				{ 
 					MessageBox.Show(this,
 						Properties.Resources.STRING_CUTVIDEO_DONE);
@@ -414,13 +415,14 @@ namespace MPlayer_FormVer.ChildForms
 			try
 			{
 				// Any previous output is removed first, so the File.Exists check after the run
-				// reflects only this export. If the delete fails, nothing is encoded.
+				// reflects only this export. If the delete fails, nothing is encoded and the
+				// error goes to the completion handler.
 				File.Delete(outFileName);
 			}
 			catch (Exception x)
 			{
 				MainForm.Log.Write(x.ToString());
-				return;
+				throw;
 			}
 
 			// Blocks until FFmpeg exits. On cancel it kills the process and sets e.Cancel, so the
@@ -547,6 +549,12 @@ namespace MPlayer_FormVer.ChildForms
 					}
 					GoProc(proc, arg);
 					reportProgressFunc();
+					// A cancel stops here, before the other parts, the join and the move.
+					if (e.Cancel)
+					{
+						Environment.CurrentDirectory = Application.StartupPath;
+						return;
+					}
 					double lengthSec = enc.Videos[ii].Length / 1000.0;
 					if (ii == 0)
 						lengthSec = (enc.Videos[ii].Length - enc.StartTime) / 1000.0;
@@ -570,6 +578,12 @@ namespace MPlayer_FormVer.ChildForms
 				GoProc(proc, arg);
 				reportProgressFunc();
 				dontUpdateProgress = false;
+				// A join cut short by a cancel is not moved to the output.
+				if (e.Cancel)
+				{
+					Environment.CurrentDirectory = Application.StartupPath;
+					return;
+				}
 				MainForm.Log.Write("ファイル結合完了");
 				try
 				{
@@ -680,7 +694,8 @@ namespace MPlayer_FormVer.ChildForms
 			p_.StartInfo.CreateNoWindow = true;
 			// FFmpeg writes its progress lines to stderr, which is read asynchronously.
 			p_.StartInfo.RedirectStandardError = true;
-			// for reporting encode progress
+			// for reporting encode progress; the process is reused, so the handler is attached only once
+			p_.ErrorDataReceived -= new DataReceivedEventHandler(ErrorDataReceived);
 			p_.ErrorDataReceived += new DataReceivedEventHandler(ErrorDataReceived);
 			p_.Start();
 		}
