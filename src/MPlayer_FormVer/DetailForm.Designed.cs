@@ -92,6 +92,7 @@ namespace MPlayer_FormVer {
 			this.BorderStyle = BorderStyle.None;
 			this.Cursor = Cursors.Arrow;
 			this.HideSelection = true;
+			base.ReadOnly = true;
 		}
 
 		Color bkColorFocused;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using MPlayer_FormVer.ChildForms;
@@ -161,6 +162,11 @@ namespace MPlayer_FormVer.Tests
 			})));
 			SettingWindow w = Shown<SettingWindow>();
 			Assert.Equal(3, app.Ui(() => Child<TrackBarCustom.FakeTrackBar>(w, "trackBarBuzzer").Value));
+			// The volume's label takes no typing: a typed character leaves its text as it was.
+			ExtLabl label = app.Ui(() => Child<ExtLabl>(w, "labelBuzzerVolume"));
+			string volume = app.Ui(() => label.Text);
+			app.Ui(() => typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { Message.Create(label.Handle, 0x102, (IntPtr)'x', IntPtr.Zero) }));
+			Assert.Equal(volume, app.Ui(() => label.Text));
 			app.Ui(() => Child<RadioButton>(w, "radioAudioOff").Checked = true);
 			PressAndConfirm(w, "buttonOK");
 
