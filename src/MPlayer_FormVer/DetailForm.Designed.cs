@@ -351,6 +351,7 @@ namespace MPlayer_FormVer {
 
 				switch ( state ){
 					case System.Windows.Forms.VisualStyles.TabItemState.Normal:
+					case System.Windows.Forms.VisualStyles.TabItemState.Disabled:
 						g.FillRectangle( new SolidBrush( NormalTabs.BackColor), new Rectangle( 0, 0, bmp.Width, bmp.Height ) );
 						g.DrawRectangle( new Pen( new SolidBrush( NormalTabs.Border.Color ), NormalTabs.Border.Width ), new Rectangle( 0, 0, bmp.Width, bmp.Height ) );
 						// On bottom tabs the text is drawn after the 180 degree turn, so it stays
@@ -389,6 +390,7 @@ namespace MPlayer_FormVer {
 					g = Graphics.FromImage( bmp );
 					switch ( state ) {
 						case System.Windows.Forms.VisualStyles.TabItemState.Normal:
+						case System.Windows.Forms.VisualStyles.TabItemState.Disabled:
 							g.DrawString( title, p.Font, new SolidBrush( NormalTabs.TextColor ), new Rectangle( 0, 0, bmp.Width, bmp.Height + 1 ), actTextFarmat );
 							break;
 						case System.Windows.Forms.VisualStyles.TabItemState.Selected:

@@ -179,6 +179,31 @@ namespace MPlayer_FormVer.Tests
 		}
 
 		[Fact]
+		public void DisabledPlaylistTabsStillShowTheirTitles()
+		{
+			OriginalTabControl tabs = app.Ui(() => Playlist(app).TabControl);
+			try
+			{
+				// Pixels of the second tab that differ from the control's background: its title.
+				int title = app.Ui(() =>
+				{
+					tabs.Enabled = false;
+					using (var bmp = new Bitmap(tabs.Width, tabs.Height))
+					{
+						tabs.DrawToBitmap(bmp, new Rectangle(Point.Empty, tabs.Size));
+						Rectangle r = tabs.GetTabRect(1);
+						return Enumerable.Range(0, r.Width * r.Height).Count(i => bmp.GetPixel(r.X + i % r.Width, r.Y + i / r.Width).ToArgb() != tabs.BgColor.ToArgb());
+					}
+				});
+				Assert.True(title > 0);
+			}
+			finally
+			{
+				app.Ui(() => tabs.Enabled = true);
+			}
+		}
+
+		[Fact]
 		public void FolderFillsTabsAndPlaysOnThroughTheList()
 		{
 			string card = Recorder.Card();
