@@ -568,7 +568,7 @@ namespace MPlayer_FormVer
 		private void ScopeButton_Click(object sender, EventArgs e)
 		{
 			panelScope.Visible = !panelScope.Visible;
-			splitSPMeter.Visible = panelScope.Visible;
+			splitScope.Visible = panelScope.Visible;
 
 			int dtIndex = GetCurrentDataIndex(trackBarPlayPosition.Value, mediaLength, chartData.Length);
 			MoveLineOnChartPosition(dtIndex);
