@@ -448,9 +448,8 @@ namespace MPlayer_FormVer
             {
                 FileInfo fi = new FileInfo(fileName_);
                 string fSize = string.Format("{0:D10}", fi.Length);
-                // "hh" is the 12-hour clock with no AM/PM marker, so 01:00 and 13:00 give the same
-                // text.
-                string fWriteDate = fi.LastWriteTime.ToString("yyyyMMddhhmmss");
+                // "HH" is the 24-hour clock, so 01:00 and 13:00 give different text.
+                string fWriteDate = fi.LastWriteTime.ToString("yyyyMMddHHmmss");
 
                 //[ファイルハッシュ値](10byteを16進数に変換）
                 // ファイルのサイズごとに5つずつ取出して連結
