@@ -48,6 +48,7 @@ namespace MPlayer_FormVer
             // Scale factor that maps control fonts back to a 96 DPI baseline; at 120 DPI it is
             // 0.8.
             FontMulti = 96 / g.DpiX;
+            g.Dispose();
             ChFonts(this);
             // Fixed-width font, set after ChFonts so the scaled font does not replace it; it keeps
             // file names and times aligned.
