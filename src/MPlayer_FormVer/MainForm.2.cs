@@ -284,6 +284,8 @@ namespace MPlayer_FormVer
             }
             string regValLMPath = (string)rkLM?.GetValue(regKeyLMName);
             string regValCUPath = (string)rkCU?.GetValue(regKeyCUName);
+            rkLM?.Close();
+            rkCU?.Close();
 
             // Runtime absent: the map panel shows a notice and a download link in place of the
             // map. Choosing OK opens the download page and closes the app.
