@@ -54,6 +54,10 @@ namespace MPlayer_FormVer.Class_for_FormControl
         }
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                tooltip.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
