@@ -398,8 +398,8 @@ namespace MPlayer_FormVer {
 							break;
 					}
 					g.Dispose();
-					actTextFarmat.Dispose();
 				}
+				actTextFarmat.Dispose();
 
 				e.Graphics.DrawImage( bmp, rect.X, rect.Y, bmp.Width, bmp.Height );
 				bmp.Dispose();
