@@ -92,6 +92,7 @@ namespace MPlayer_FormVer {
 			this.BorderStyle = BorderStyle.None;
 			this.Cursor = Cursors.Arrow;
 			this.HideSelection = true;
+			base.ReadOnly = true;
 		}
 
 		Color bkColorFocused;
@@ -350,6 +351,7 @@ namespace MPlayer_FormVer {
 
 				switch ( state ){
 					case System.Windows.Forms.VisualStyles.TabItemState.Normal:
+					case System.Windows.Forms.VisualStyles.TabItemState.Disabled:
 						g.FillRectangle( new SolidBrush( NormalTabs.BackColor), new Rectangle( 0, 0, bmp.Width, bmp.Height ) );
 						g.DrawRectangle( new Pen( new SolidBrush( NormalTabs.Border.Color ), NormalTabs.Border.Width ), new Rectangle( 0, 0, bmp.Width, bmp.Height ) );
 						// On bottom tabs the text is drawn after the 180 degree turn, so it stays
@@ -388,6 +390,7 @@ namespace MPlayer_FormVer {
 					g = Graphics.FromImage( bmp );
 					switch ( state ) {
 						case System.Windows.Forms.VisualStyles.TabItemState.Normal:
+						case System.Windows.Forms.VisualStyles.TabItemState.Disabled:
 							g.DrawString( title, p.Font, new SolidBrush( NormalTabs.TextColor ), new Rectangle( 0, 0, bmp.Width, bmp.Height + 1 ), actTextFarmat );
 							break;
 						case System.Windows.Forms.VisualStyles.TabItemState.Selected:
@@ -395,8 +398,8 @@ namespace MPlayer_FormVer {
 							break;
 					}
 					g.Dispose();
-					actTextFarmat.Dispose();
 				}
+				actTextFarmat.Dispose();
 
 				e.Graphics.DrawImage( bmp, rect.X, rect.Y, bmp.Width, bmp.Height );
 				bmp.Dispose();

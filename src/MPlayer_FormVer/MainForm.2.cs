@@ -48,6 +48,7 @@ namespace MPlayer_FormVer
             // Scale factor that maps control fonts back to a 96 DPI baseline; at 120 DPI it is
             // 0.8.
             FontMulti = 96 / g.DpiX;
+            g.Dispose();
             ChFonts(this);
             // Fixed-width font, set after ChFonts so the scaled font does not replace it; it keeps
             // file names and times aligned.
@@ -283,6 +284,8 @@ namespace MPlayer_FormVer
             }
             string regValLMPath = (string)rkLM?.GetValue(regKeyLMName);
             string regValCUPath = (string)rkCU?.GetValue(regKeyCUName);
+            rkLM?.Close();
+            rkCU?.Close();
 
             // Runtime absent: the map panel shows a notice and a download link in place of the
             // map. Choosing OK opens the download page and closes the app.
@@ -448,9 +451,8 @@ namespace MPlayer_FormVer
             {
                 FileInfo fi = new FileInfo(fileName_);
                 string fSize = string.Format("{0:D10}", fi.Length);
-                // "hh" is the 12-hour clock with no AM/PM marker, so 01:00 and 13:00 give the same
-                // text.
-                string fWriteDate = fi.LastWriteTime.ToString("yyyyMMddhhmmss");
+                // "HH" is the 24-hour clock, so 01:00 and 13:00 give different text.
+                string fWriteDate = fi.LastWriteTime.ToString("yyyyMMddHHmmss");
 
                 //[ファイルハッシュ値](10byteを16進数に変換）
                 // ファイルのサイズごとに5つずつ取出して連結
