@@ -126,6 +126,34 @@ namespace MPlayer_FormVer.Tests
 			Assert.True(app.Ui(() => app.Form.PicWindow.Visible));
 		}
 
+		[Fact]
+		public void ThumbnailCellLetsGoOfTheImageItGaveBefore()
+		{
+			string card = Recorder.Card();
+			app.Ui(() => app.Form.RefreshPlayListFromFolder(card));
+			DataGridView grid = app.Find<DataGridView>("dGridFile");
+			bool Usable(Image image)
+			{
+				try
+				{
+					return image.Width > 0;
+				}
+				catch (ArgumentException)
+				{
+					return false;
+				}
+			}
+			// Each repaint asks the cell for its image again: the one drawn before is released, the
+			// new one stays whole.
+			bool[] usable = app.Ui(() =>
+			{
+				Image drawn = (Image)grid.Rows[0].Cells[1].Value;
+				Image next = (Image)grid.Rows[0].Cells[1].Value;
+				return new[] { Usable(drawn), Usable(next) };
+			});
+			Assert.Equal(new[] { false, true }, usable);
+		}
+
 		/// <summary>
 		/// Mono's message queue, which the X input of a window goes through.
 		/// </summary>

@@ -56,6 +56,10 @@ namespace MPlayer_FormVer.ChildForms
         /// </summary>
         private Image nullImg;
         /// <summary>
+        /// The thumbnail cell image made last, released when the grid asks for the next one.
+        /// </summary>
+        private Image cellImage;
+        /// <summary>
         /// サムネイル画像の描画サイズ
         /// </summary>
         private Size thumSize = new Size(192, 108);
@@ -1637,7 +1641,9 @@ namespace MPlayer_FormVer.ChildForms
         private Image AddIcon(Image baseThumb_, Image icon_)
         {
             // A new bitmap the size of the cell, 158 x 89, is made on every call, so the image
-            // column never stretches the source.
+            // column never stretches the source. The grid draws a cell's value before it asks for
+            // the next one, so the bitmap made by the previous call is released here.
+            this.cellImage?.Dispose();
             Bitmap img = new Bitmap(this.dataGridThumWidth, this.dataGridCellHeight);
             using (Graphics g = Graphics.FromImage(img))
             {
@@ -1652,11 +1658,13 @@ namespace MPlayer_FormVer.ChildForms
                     Rectangle rect = new Rectangle(2, 2, icon_.Width, icon_.Height);
                     lock (icon_)
                     {
-                        g.DrawImage(icon_, rect, rect.X, rect.Y, rect.Width, rect.Height, GraphicsUnit.Pixel);
+                        g.DrawImage(icon_, rect, 0, 0, rect.Width, rect.Height, GraphicsUnit.Pixel);
                     }
+                    // Each read of the icon resource is a new copy, so it is released once drawn.
+                    icon_.Dispose();
                 }
             }
-            return img;
+            return this.cellImage = img;
         }
 
         /// <summary>
