@@ -1000,9 +1000,11 @@ namespace MPlayer_FormVer.ChildForms
                 {
                     try
                     {
+                        // The image is copied, so the grid can draw it after the stream is closed.
                         using (FileStream fs = File.OpenRead(outFile))
+                        using (Image img = Image.FromStream(fs))
                         {
-                            return Image.FromStream(fs);
+                            return new Bitmap(img);
                         }
                     }
                     catch
