@@ -971,9 +971,9 @@ namespace MPlayer_FormVer.ChildForms
         /// <returns>サムネイル画像</returns>
         private Image CreateThumbFileFromVideo(string inFile, string outFile)
         {
-            // The loop retries only after an unreadable cache file has been deleted. The next pass
-            // regenerates it with FFmpeg.
-            while (true)
+            // The loop retries once, only after an unreadable cache file has been deleted. The next
+            // pass regenerates it with FFmpeg; if that file is unreadable too, the thumbnail is blank.
+            for (int pass = 0; pass < 2; pass++)
             {
                 if (!File.Exists(outFile))
                 {
