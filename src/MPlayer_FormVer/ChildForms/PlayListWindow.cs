@@ -739,20 +739,24 @@ namespace MPlayer_FormVer.ChildForms
             MainForm.Log.Write(message);
 
             // ffmpegの強制終了
-            for (int t = 0; t < waitingProcess.Count; t++)
+            // The lock keeps a worker that did not stop in time from changing the list meanwhile.
+            lock (waitingProcess)
             {
-                try
+                for (int t = 0; t < waitingProcess.Count; t++)
                 {
-                    ImageProcess.ProcessKill(waitingProcess[t]);
+                    try
+                    {
+                        ImageProcess.ProcessKill(waitingProcess[t]);
+                    }
+                    catch (Exception e)
+                    {
+                        MainForm.Log.Write("Failed to kill ffmpeg-process : " + e.ToString());
+                    }
                 }
-                catch (Exception e)
-                {
-                    MainForm.Log.Write("Failed to kill ffmpeg-process : " + e.ToString());
-                }
+                // The list is emptied so processes from this run are not killed again on the next
+                // stop.
+                waitingProcess.Clear();
             }
-            // The list is emptied so processes from this run are not killed again on the next
-            // stop.
-            waitingProcess.Clear();
         }
 
         /// <summary>
@@ -987,12 +991,21 @@ namespace MPlayer_FormVer.ChildForms
                     }
                     // The process is registered before Start so StopThumbs can kill it even while
                     // this thread is blocked in WaitForExit.
-                    this.waitingProcess.Add(FFmpegProc);
+                    lock (this.waitingProcess)
+                    {
+                        this.waitingProcess.Add(FFmpegProc);
+                    }
                     FFmpegProc.Start();
                     // The priority can only be set on a started process. Below-normal priority
                     // keeps video playback responsive while thumbnails are generated.
                     FFmpegProc.PriorityClass = ProcessPriorityClass.BelowNormal;
                     FFmpegProc.WaitForExit();
+                    // The ended process leaves the list and releases its handle.
+                    lock (this.waitingProcess)
+                    {
+                        this.waitingProcess.Remove(FFmpegProc);
+                    }
+                    FFmpegProc.Dispose();
                 }
                 // This is still false if FFmpeg produced no file, and then the method ends with a
                 // blank thumbnail.
