@@ -268,13 +268,19 @@ namespace MPlayer_FormVer.ChildForms
         private void BrowserWindow_Load(object? sender, EventArgs e)
         {
             this.SetToolTip(true);
-            // Polls every 500 ms for the end of initialization, then raises the event once and
-            // disposes itself.
+            // Polls every 500 ms for the end of initialization, then raises the event once (or,
+            // when the start failed, logs its error) and disposes itself.
             tm2.Tick += (se, ea) =>
             {
                 if(this.InitialTask.IsCompleted)
                 {
                     tm2.Stop();
+                    if(this.InitialTask.IsFaulted)
+                    {
+                        MainForm.Log.Write("{0}", this.InitialTask.Exception);
+                        tm2.Dispose();
+                        return;
+                    }
                     Console.WriteLine("Initialize Done");
                     this.BrowserInitializeCompleted?.Invoke(this.mapBrowser, new());
                     Console.WriteLine("BrowserInitializeCompeted Event rised.");
