@@ -611,6 +611,13 @@ namespace MPlayer_FormVer.ChildForms
                 return;
             }
 
+            // The crop shown so far (or the image loaded before this one) is released; the current
+            // original stays.
+            if(this.pictureBox.Image != null && this.pictureBox.Image != this.fullImage)
+            {
+                this.pictureBox.Image.Dispose();
+            }
+
             // At zoom 1 the original image is shown directly, without copying.
             if(multi_ == 1)
             {
@@ -628,7 +635,7 @@ namespace MPlayer_FormVer.ChildForms
             int y = (int)(this.fullImage.Height * rateY_ - h / 2);
 
             // A new bitmap is made for every zoom step and handed to the picture box; the previous
-            // one is not disposed here.
+            // one was disposed above.
             Bitmap bmp = new(w, h);
 
             using(Graphics g = Graphics.FromImage(bmp))
