@@ -667,6 +667,15 @@ namespace MPlayer_FormVer.ChildForms
                     // The range check decides validity, so the -999 marker from a missing tag
                     // counts as invalid.
                     this.loc.LonLatValid = Maps.IsInRange(this.loc.Lon, this.loc.Lat);
+                    // The heading is read as in the playlist overload: missing or out of range
+                    // gives 0, marked valid.
+                    this.loc.Dir = GetDir(fullImage);
+                    this.loc.DirValid = 0 <= this.loc.Dir && this.loc.Dir <= 360;
+                    if(!loc.DirValid)
+                    {
+                        this.loc.Dir = 0;
+                        this.loc.DirValid = true;
+                    }
                     this.SetDrawPosition();
                     this.Show();
                 }
