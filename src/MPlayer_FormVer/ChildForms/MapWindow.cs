@@ -268,13 +268,19 @@ namespace MPlayer_FormVer.ChildForms
         private void BrowserWindow_Load(object? sender, EventArgs e)
         {
             this.SetToolTip(true);
-            // Polls every 500 ms for the end of initialization, then raises the event once and
-            // disposes itself.
+            // Polls every 500 ms for the end of initialization, then raises the event once (or,
+            // when the start failed, logs its error) and disposes itself.
             tm2.Tick += (se, ea) =>
             {
                 if(this.InitialTask.IsCompleted)
                 {
                     tm2.Stop();
+                    if(this.InitialTask.IsFaulted)
+                    {
+                        MainForm.Log.Write("{0}", this.InitialTask.Exception);
+                        tm2.Dispose();
+                        return;
+                    }
                     Console.WriteLine("Initialize Done");
                     this.BrowserInitializeCompleted?.Invoke(this.mapBrowser, new());
                     Console.WriteLine("BrowserInitializeCompeted Event rised.");
@@ -605,6 +611,13 @@ namespace MPlayer_FormVer.ChildForms
                 return;
             }
 
+            // The crop shown so far (or the image loaded before this one) is released; the current
+            // original stays.
+            if(this.pictureBox.Image != null && this.pictureBox.Image != this.fullImage)
+            {
+                this.pictureBox.Image.Dispose();
+            }
+
             // At zoom 1 the original image is shown directly, without copying.
             if(multi_ == 1)
             {
@@ -622,7 +635,7 @@ namespace MPlayer_FormVer.ChildForms
             int y = (int)(this.fullImage.Height * rateY_ - h / 2);
 
             // A new bitmap is made for every zoom step and handed to the picture box; the previous
-            // one is not disposed here.
+            // one was disposed above.
             Bitmap bmp = new(w, h);
 
             using(Graphics g = Graphics.FromImage(bmp))
@@ -654,6 +667,15 @@ namespace MPlayer_FormVer.ChildForms
                     // The range check decides validity, so the -999 marker from a missing tag
                     // counts as invalid.
                     this.loc.LonLatValid = Maps.IsInRange(this.loc.Lon, this.loc.Lat);
+                    // The heading is read as in the playlist overload: missing or out of range
+                    // gives 0, marked valid.
+                    this.loc.Dir = GetDir(fullImage);
+                    this.loc.DirValid = 0 <= this.loc.Dir && this.loc.Dir <= 360;
+                    if(!loc.DirValid)
+                    {
+                        this.loc.Dir = 0;
+                        this.loc.DirValid = true;
+                    }
                     this.SetDrawPosition();
                     this.Show();
                 }

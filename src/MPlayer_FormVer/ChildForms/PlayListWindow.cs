@@ -56,6 +56,10 @@ namespace MPlayer_FormVer.ChildForms
         /// </summary>
         private Image nullImg;
         /// <summary>
+        /// The thumbnail cell image made last, released when the grid asks for the next one.
+        /// </summary>
+        private Image cellImage;
+        /// <summary>
         /// サムネイル画像の描画サイズ
         /// </summary>
         private Size thumSize = new Size(192, 108);
@@ -735,20 +739,24 @@ namespace MPlayer_FormVer.ChildForms
             MainForm.Log.Write(message);
 
             // ffmpegの強制終了
-            for (int t = 0; t < waitingProcess.Count; t++)
+            // The lock keeps a worker that did not stop in time from changing the list meanwhile.
+            lock (waitingProcess)
             {
-                try
+                for (int t = 0; t < waitingProcess.Count; t++)
                 {
-                    ImageProcess.ProcessKill(waitingProcess[t]);
+                    try
+                    {
+                        ImageProcess.ProcessKill(waitingProcess[t]);
+                    }
+                    catch (Exception e)
+                    {
+                        MainForm.Log.Write("Failed to kill ffmpeg-process : " + e.ToString());
+                    }
                 }
-                catch (Exception e)
-                {
-                    MainForm.Log.Write("Failed to kill ffmpeg-process : " + e.ToString());
-                }
+                // The list is emptied so processes from this run are not killed again on the next
+                // stop.
+                waitingProcess.Clear();
             }
-            // The list is emptied so processes from this run are not killed again on the next
-            // stop.
-            waitingProcess.Clear();
         }
 
         /// <summary>
@@ -967,9 +975,9 @@ namespace MPlayer_FormVer.ChildForms
         /// <returns>サムネイル画像</returns>
         private Image CreateThumbFileFromVideo(string inFile, string outFile)
         {
-            // The loop retries only after an unreadable cache file has been deleted. The next pass
-            // regenerates it with FFmpeg.
-            while (true)
+            // The loop retries once, only after an unreadable cache file has been deleted. The next
+            // pass regenerates it with FFmpeg; if that file is unreadable too, the thumbnail is blank.
+            for (int pass = 0; pass < 2; pass++)
             {
                 if (!File.Exists(outFile))
                 {
@@ -983,12 +991,21 @@ namespace MPlayer_FormVer.ChildForms
                     }
                     // The process is registered before Start so StopThumbs can kill it even while
                     // this thread is blocked in WaitForExit.
-                    this.waitingProcess.Add(FFmpegProc);
+                    lock (this.waitingProcess)
+                    {
+                        this.waitingProcess.Add(FFmpegProc);
+                    }
                     FFmpegProc.Start();
                     // The priority can only be set on a started process. Below-normal priority
                     // keeps video playback responsive while thumbnails are generated.
                     FFmpegProc.PriorityClass = ProcessPriorityClass.BelowNormal;
                     FFmpegProc.WaitForExit();
+                    // The ended process leaves the list and releases its handle.
+                    lock (this.waitingProcess)
+                    {
+                        this.waitingProcess.Remove(FFmpegProc);
+                    }
+                    FFmpegProc.Dispose();
                 }
                 // This is still false if FFmpeg produced no file, and then the method ends with a
                 // blank thumbnail.
@@ -996,9 +1013,11 @@ namespace MPlayer_FormVer.ChildForms
                 {
                     try
                     {
+                        // The image is copied, so the grid can draw it after the stream is closed.
                         using (FileStream fs = File.OpenRead(outFile))
+                        using (Image img = Image.FromStream(fs))
                         {
-                            return Image.FromStream(fs);
+                            return new Bitmap(img);
                         }
                     }
                     catch
@@ -1637,7 +1656,9 @@ namespace MPlayer_FormVer.ChildForms
         private Image AddIcon(Image baseThumb_, Image icon_)
         {
             // A new bitmap the size of the cell, 158 x 89, is made on every call, so the image
-            // column never stretches the source.
+            // column never stretches the source. The grid draws a cell's value before it asks for
+            // the next one, so the bitmap made by the previous call is released here.
+            this.cellImage?.Dispose();
             Bitmap img = new Bitmap(this.dataGridThumWidth, this.dataGridCellHeight);
             using (Graphics g = Graphics.FromImage(img))
             {
@@ -1652,11 +1673,13 @@ namespace MPlayer_FormVer.ChildForms
                     Rectangle rect = new Rectangle(2, 2, icon_.Width, icon_.Height);
                     lock (icon_)
                     {
-                        g.DrawImage(icon_, rect, rect.X, rect.Y, rect.Width, rect.Height, GraphicsUnit.Pixel);
+                        g.DrawImage(icon_, rect, 0, 0, rect.Width, rect.Height, GraphicsUnit.Pixel);
                     }
+                    // Each read of the icon resource is a new copy, so it is released once drawn.
+                    icon_.Dispose();
                 }
             }
-            return img;
+            return this.cellImage = img;
         }
 
         /// <summary>
