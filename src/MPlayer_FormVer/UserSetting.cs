@@ -125,9 +125,10 @@ namespace MPlayer_FormVer
 
         /// <summary>
         /// Copies every public UserSettings property into the same-named base property by
-        /// reflection, so the base getters run their defaults. Dr, for example, comes back as the
-        /// four-entry array when the source has none. Any property that throws on get or set is
-        /// skipped and keeps its value.
+        /// reflection, so the base getters run their defaults, and from there into the member of
+        /// the same name that is serialized. Dr, for example, comes back as the four-entry array
+        /// when the source has none. Any property that throws on get or set is skipped and keeps
+        /// its value.
         /// </summary>
         public SettingParameter(UserSettings userSettings):base()
         {
@@ -136,6 +137,7 @@ namespace MPlayer_FormVer
                 try
                 {
                     p.SetValue(this, p.GetValue(userSettings, null), null);
+                    typeof(SettingParameter).GetProperty(p.Name).SetValue(this, p.GetValue(this, null), null);
                 }
                 catch
                 {
@@ -164,6 +166,7 @@ namespace MPlayer_FormVer
     /// <summary>
     /// アプリケーション用のユーザ設定のクラスです。
     /// </summary>
+    [DataContract(Name = "UserSettings", Namespace = "http://tortanix.example")]
     public class UserSettings
     {
         string _Version;
@@ -571,10 +574,16 @@ namespace MPlayer_FormVer
             try
             {
                 string xmlPath = Path.Combine(MainForm.Instance.AppFilesPath, "file_config.xml");
-                using (FileStream fs = new FileStream(xmlPath, FileMode.Open))
+                using (FileStream fs = new FileStream(xmlPath, FileMode.Open, FileAccess.Read))
                 {
                      var xmldes = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(SettingParameter));
 					rtnXml = (SettingParameter)xmldes.ReadObject(fs);
+                }
+                // The values read sit in SettingParameter's own members; the base properties that
+                // callers read through the returned UserSettings get them too.
+                foreach (PropertyInfo p in typeof(UserSettings).GetProperties())
+                {
+                    p.SetValue(rtnXml, typeof(SettingParameter).GetProperty(p.Name).GetValue(rtnXml, null), null);
                 }
                 return rtnXml;
             }

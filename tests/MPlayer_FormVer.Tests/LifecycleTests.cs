@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Json;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -62,6 +63,28 @@ namespace MPlayer_FormVer.Tests
 				app.Form.SettingParameter.MaxThumbCache = savedMax;
 			}
 			Assert.Equal(new[] { "2.jpg", "3.jpg" }, Directory.GetFiles(thumbs).Select(Path.GetFileName).OrderBy(n => n));
+		}
+
+		[Fact]
+		public void SavedSettingsReadBackAsSaved()
+		{
+			var kept = new UserSettings { FileView = true, ThumbsCacheSize = 500, LocationFileDirectory = "logs" };
+			string file = Path.Combine(app.Form.AppFilesPath, "file_config.xml");
+			try
+			{
+				using (FileStream fs = File.Create(file))
+				{
+					new DataContractJsonSerializer(typeof(SettingParameter)).WriteObject(fs, new SettingParameter(kept));
+				}
+				UserSettings read = new FileConfigXml().ReadXml();
+				Assert.True(read.FileView);
+				Assert.Equal(500, read.ThumbsCacheSize);
+				Assert.Equal("logs", read.LocationFileDirectory);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
 		}
 	}
 }
