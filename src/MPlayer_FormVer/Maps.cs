@@ -1,6 +1,7 @@
 using MPlayer_FormVer.DataClass;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -28,7 +29,7 @@ namespace MPlayer_FormVer  // GoogleMapsに関するメソッド群
 			{
 				if (IsInRange(locData.Lon, locData.Lat))
                 {
-					var dt2 = locData.Lon + "," + locData.Lat;
+					var dt2 = locData.Lon.ToString(CultureInfo.InvariantCulture) + "," + locData.Lat.ToString(CultureInfo.InvariantCulture);
 					if (dt1 != dt2)
 					{
 						dt1 = dt2;
@@ -171,7 +172,7 @@ namespace MPlayer_FormVer  // GoogleMapsに関するメソッド群
                     string str1 = i.ToString() + "," + ed.Date.ToString("MM/dd HH:mm:ss");  // ポップアップウィンドウに表示する内容
                     string imgSrc = System.Net.WebUtility.HtmlEncode("http://dr68thumbs/" + MainForm.CreateThumbFileName(ed.Path));  // ポップアップウィンドウに表示する画像のパス
 
-                    string cmd = string.Format("addMark({0}, {1}, '{2}', '{3}', '{4}', '{5}')", ed.Lon, ed.Lat, JsString(str1), JsString(iconBase64), JsString(imgSrc), string.Empty);
+                    string cmd = string.Format(CultureInfo.InvariantCulture, "addMark({0}, {1}, '{2}', '{3}', '{4}', '{5}')", ed.Lon, ed.Lat, JsString(str1), JsString(iconBase64), JsString(imgSrc), string.Empty);
                     browser.ExecuteScriptAsync(cmd);
                 }
             }
@@ -215,7 +216,7 @@ namespace MPlayer_FormVer  // GoogleMapsに関するメソッド群
 						}
 					}
 
-					string cmd = string.Format("addMark({0}, {1}, '{2}', '{3}', '{4}', '{5}')", ed.Lon, ed.Lat, JsString(str1), JsString(iconBase64), JsString(imgSrc), JsString(str2));
+					string cmd = string.Format(CultureInfo.InvariantCulture, "addMark({0}, {1}, '{2}', '{3}', '{4}', '{5}')", ed.Lon, ed.Lat, JsString(str1), JsString(iconBase64), JsString(imgSrc), JsString(str2));
 					browser.ExecuteScriptAsync(cmd);
 				}
 			}
@@ -243,7 +244,7 @@ namespace MPlayer_FormVer  // GoogleMapsに関するメソッド群
                     rz += MainForm.Instance.CurrentMarkers.Count;
                 }
                 string event_ = "CURRENT";
-				string cmd = string.Format("moveMap({0}, {1}, '{2}', {3})", locData.Lon, locData.Lat, event_, rz);
+				string cmd = string.Format(CultureInfo.InvariantCulture, "moveMap({0}, {1}, '{2}', {3})", locData.Lon, locData.Lat, event_, rz);
 				browser.ExecuteScriptAsync(cmd);
 			}
 		}
@@ -293,8 +294,8 @@ namespace MPlayer_FormVer  // GoogleMapsに関するメソッド群
                     window.onload = initialize;                         // ウィンドウをロードしたタイミングでinitializeを呼ぶ
                     
                     ///// グローバル変数ここから /////
-                    var initialX = " + potision_.Lon + @";              // ファイル未読み込み時の初期経度
-                    var initialY = " + potision_.Lat + @";              // ファイル未読み込み時の初期緯度
+                    var initialX = " + potision_.Lon.ToString(CultureInfo.InvariantCulture) + @";              // ファイル未読み込み時の初期経度
+                    var initialY = " + potision_.Lat.ToString(CultureInfo.InvariantCulture) + @";              // ファイル未読み込み時の初期緯度
                     var initialZoomLv = " + MainForm.Instance.SettingParameter.MapZoomLv + @";   // 初期ズーム倍率
                     var map;                                            // GoogleMap
                     var iconList = new Array();                         // 現在地マーカー用のアイコンリスト

@@ -2,6 +2,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Win32;
@@ -62,6 +63,36 @@ namespace MPlayer_FormVer.Tests
 			app.Ui(() => browser.PostWebMessageFromPage("EVENT:0"));
 			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PLAYING));
 			Assert.Equal(Path.Combine(card, "EVENT", "160305142300.MP4"), app.Ui(() => player.FilePath));
+		}
+
+		[Fact]
+		public void MapScriptsKeepTheirPointsUnderADecimalComma()
+		{
+			// Windows gives the program's ja-JP the user's own decimal symbol when the user's locale is ja-JP.
+			var comma = (CultureInfo)new CultureInfo("ja-JP").Clone();
+			comma.NumberFormat.NumberDecimalSeparator = ",";
+			string card = Recorder.Card();
+			WebView2 browser = app.Ui(() => Map().Browser);
+			CultureInfo saved = app.Ui(() => Thread.CurrentThread.CurrentCulture);
+			try
+			{
+				app.Ui(() =>
+				{
+					browser.Scripts.Clear();
+					Thread.CurrentThread.CurrentCulture = comma;
+					app.Form.RefreshPlayListFromFolder(card);
+				});
+				Assert.True(app.WaitFor(() => browser.Scripts.Any(s => s.StartsWith("moveMap(" + Fix(41.1234) + ", "))));
+				string[] scripts = app.Ui(() => browser.Scripts.ToArray());
+				Assert.Contains(scripts, s => s.StartsWith("addLineLayers('" + Fix(41.1234).Replace(" ", "") + "'"));
+				Assert.Contains(scripts, s => s.StartsWith("addMark(" + Fix(41.1234) + ", '0,") && s.EndsWith("'event')"));
+				Assert.Contains(scripts, s => s.StartsWith("addMark(" + Fix(41.1234) + ", '0,") && s.EndsWith("'')"));
+				Assert.Contains("var initialX = " + Lon + ";", app.Ui(() => browser.LastPage));
+			}
+			finally
+			{
+				app.Ui(() => Thread.CurrentThread.CurrentCulture = saved);
+			}
 		}
 
 		[Fact]
