@@ -5,6 +5,7 @@ using System.Text;
 using Ionic.Zip;
 using System.Linq;
 using System.Drawing;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Security.AccessControl;
 using System.Security.Principal;
@@ -137,7 +138,7 @@ namespace MPlayer_FormVer
 						if (Maps.IsInRange(data.Lon, data.Lat) == false) continue;
 						// Every coordinate tuple is followed by a space, which is the separator
 						// KML expects between tuples. Altitude is always written as 0.0.
-						s.Append($"{data.Lon:f6},{data.Lat:f6},{0:f1} ");
+						s.Append(FormattableString.Invariant($"{data.Lon:f6},{data.Lat:f6},{0:f1} "));
 						double alt = 0;
 
 						// The offset is looked up for the recorded local time itself, so a route
@@ -147,7 +148,7 @@ namespace MPlayer_FormVer
 						TimeSpan offset = timeZoneInfo.GetUtcOffset(data.DateTime);
 						DateTime utcTime = data.DateTime.Add(-offset);
 						CreateTag(doc, "when", $"{utcTime:yyyy-MM-ddTHH:mm:ssZ}", lineTime);
-						CreateTag(doc, "gx", "http://www.google.com/kml/ext/2.2", "coord", data.Lon.ToString("F6") + " " + data.Lat.ToString("F6") + " " + alt.ToString("F0"), lineTime);
+						CreateTag(doc, "gx", "http://www.google.com/kml/ext/2.2", "coord", data.Lon.ToString("F6", CultureInfo.InvariantCulture) + " " + data.Lat.ToString("F6", CultureInfo.InvariantCulture) + " " + alt.ToString("F0", CultureInfo.InvariantCulture), lineTime);
 					}
 					CreateTag(doc, "tessellate", "1", line);
 					CreateTag(doc, "coordinates", s.ToString(), line);
@@ -205,8 +206,8 @@ namespace MPlayer_FormVer
 				XmlElement ca = CreateTag(doc, "LookAt", null, m);
 				XmlElement ts = CreateTag(doc, "gx", "http://www.google.com/kml/ext/2.2", "TimeStamp", null, ca);
 				CreateTag(doc, "when", $"{utcTime:yyyy-MM-ddTHH:mm:ssZ}", ts);
-				CreateTag(doc, "longitude", $"{item.Lon:f6}", ca);
-				CreateTag(doc, "latitude", $"{item.Lat:f6}", ca);
+				CreateTag(doc, "longitude", FormattableString.Invariant($"{item.Lon:f6}"), ca);
+				CreateTag(doc, "latitude", FormattableString.Invariant($"{item.Lat:f6}"), ca);
 				CreateTag(doc, "altitude", "0", ca);
 				
 				StringBuilder s = new StringBuilder();
@@ -296,7 +297,7 @@ namespace MPlayer_FormVer
 				if (item.Event == Properties.Resources.STRING_EVENT_MANUAL) r = 2;
 				CreateTag(doc, "styleUrl", $"#Events{r}", m);
 				XmlElement p = CreateTag(doc, "Point", null, m);
-				CreateTag(doc, "coordinates", string.Format("{0:f6},{1:f6},{2}", item.Lon, item.Lat, 0), p);
+				CreateTag(doc, "coordinates", string.Format(CultureInfo.InvariantCulture, "{0:f6},{1:f6},{2}", item.Lon, item.Lat, 0), p);
 			}
 			#endregion
 			try

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Ionic.Zip;
@@ -125,6 +126,19 @@ namespace MPlayer_FormVer.Tests
 			return Enumerable.Range(0, 3).Sum(i => (double)BitConverter.ToUInt32(dms, i * 8) / BitConverter.ToUInt32(dms, i * 8 + 4) / Math.Pow(60, i));
 		}
 
+		private static XDocument Kml(string kmz)
+		{
+			using (ZipFile zip = ZipFile.Read(kmz))
+			{
+				ZipEntry entry = Assert.Single(zip.Entries);
+				Assert.EndsWith(".kml", entry.FileName);
+				using (Stream s = entry.OpenReader())
+				{
+					return XDocument.Load(s);
+				}
+			}
+		}
+
 		[Fact]
 		public void KmzHoldsTheRouteAndTheEvent()
 		{
@@ -132,20 +146,42 @@ namespace MPlayer_FormVer.Tests
 			string kmz = Path.Combine(Recorder.NewFolder(), "out.kmz");
 			Assert.True(app.Ui(() => app.Form.ExportToKmz(kmz)));
 
-			XDocument kml;
-			using (ZipFile zip = ZipFile.Read(kmz))
-			{
-				ZipEntry entry = Assert.Single(zip.Entries);
-				Assert.EndsWith(".kml", entry.FileName);
-				using (Stream s = entry.OpenReader())
-				{
-					kml = XDocument.Load(s);
-				}
-			}
+			XDocument kml = Kml(kmz);
 			XNamespace ns = "http://www.opengis.net/kml/2.2";
 			// Every tenth point of the 15: the first and the third second.
 			Assert.Equal("139.758333,35.685390,0.0 139.758333,35.685723,0.0", kml.Descendants(ns + "LineString").Single().Element(ns + "coordinates").Value.Trim());
 			XElement ev = kml.Descendants(ns + "Folder").Single(f => (string)f.Element(ns + "name") == Resources.STRING_EVENT_EVENTREC).Element(ns + "Placemark");
+			Assert.Equal("139.758333,35.685390,0", ev.Element(ns + "Point").Element(ns + "coordinates").Value);
+		}
+
+		[Fact]
+		public void KmzKeepsItsPointsUnderADecimalComma()
+		{
+			LoadAndPause();
+			string kmz = Path.Combine(Recorder.NewFolder(), "out.kmz");
+			// Windows gives the program's ja-JP the user's own decimal symbol when the user's locale is ja-JP.
+			var comma = (CultureInfo)new CultureInfo("ja-JP").Clone();
+			comma.NumberFormat.NumberDecimalSeparator = ",";
+			Assert.True(app.Ui(() =>
+			{
+				CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+				Thread.CurrentThread.CurrentCulture = comma;
+				try
+				{
+					return app.Form.ExportToKmz(kmz);
+				}
+				finally
+				{
+					Thread.CurrentThread.CurrentCulture = saved;
+				}
+			}));
+
+			XNamespace ns = "http://www.opengis.net/kml/2.2", gx = "http://www.google.com/kml/ext/2.2";
+			XDocument kml = Kml(kmz);
+			Assert.Equal("139.758333,35.685390,0.0 139.758333,35.685723,0.0", kml.Descendants(ns + "LineString").Single().Element(ns + "coordinates").Value.Trim());
+			Assert.Equal("139.758333 35.685390 0", kml.Descendants(gx + "coord").First().Value);
+			XElement ev = kml.Descendants(ns + "Folder").Single(f => (string)f.Element(ns + "name") == Resources.STRING_EVENT_EVENTREC).Element(ns + "Placemark");
+			Assert.Equal("139.758333", ev.Element(ns + "LookAt").Element(ns + "longitude").Value);
 			Assert.Equal("139.758333,35.685390,0", ev.Element(ns + "Point").Element(ns + "coordinates").Value);
 		}
 
