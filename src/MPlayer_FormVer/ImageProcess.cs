@@ -33,7 +33,7 @@ namespace MPlayer_FormVer
             // process ends; failures are only logged.
             var th = new Thread(() =>
             {
-                try { p_.Kill(); p_.WaitForExit(); p_ = null; }
+                try { p_.Kill(); p_.WaitForExit(); p_.Close(); p_ = null; }
                 catch(Exception ex) { MainForm.Log.Write("ProcessKillでエラー: "+ex.ToString()); }
             });
             th.Start();
@@ -190,7 +190,7 @@ namespace MPlayer_FormVer
             var    tempPath     = Path.GetTempPath();
             // The name is built from the current time, so two calls in the same hundredth of a
             // second target the same file.
-            var    desFile      = Path.Combine(tempPath, "temp_" + DateTime.Now.ToString("HHMMssff") + ".JPG");
+            var    desFile      = Path.Combine(tempPath, "temp_" + DateTime.Now.ToString("HHmmssff") + ".JPG");
             // ffmpegでサムネイルをダンプ
             using(var p = new Process())
             {
@@ -204,12 +204,9 @@ namespace MPlayer_FormVer
             Image ret;
             // 保存したファイルを読み込んでBitmapにして返す
             try {
-                // The file is read through a stream inside using, so the handle is closed before
-                // the delete below.
-                using (var fs = File.OpenRead(desFile))
-                {
-                    ret = Image.FromStream(fs);
-                }
+                // The file is read into memory, so it can be deleted below while the image keeps
+                // the stream it is drawn and saved from.
+                ret = Image.FromStream(new MemoryStream(File.ReadAllBytes(desFile)));
 
             } catch (Exception ex) { MainForm.Log.Write("GetImage failed : " + ex.ToString()); ret = null; }
             // キャッシュファイルを削除
@@ -369,7 +366,8 @@ namespace MPlayer_FormVer
             var result = new List<string>();
             // Steps evenly round a full turn: with number_ 8 the angles are 0, 45, ... 315, and
             // 360 itself is never produced. A number_ of zero or less yields an empty list.
-            for (var i = 0; i < number_; ++i) result.Add(GetBase64FromImage(RotateBmp(inBMP_, i * (360.0f / number_)), ImageFormat.Png));
+            for (var i = 0; i < number_; ++i)
+                using (var rotated = RotateBmp(inBMP_, i * (360.0f / number_))) result.Add(GetBase64FromImage(rotated, ImageFormat.Png));
             return result;
         }
         public static Image GetScopeImage(ChartData[] chData, int id, double maxValue, Size target)
@@ -391,9 +389,10 @@ namespace MPlayer_FormVer
                 using (var Pen = new Pen(Color.FromArgb(95, 147, 190), 1.5f))
                 using (var brush = new SolidBrush(Color.FromArgb(127, 194, 202)))
                 using (var gfx = Graphics.FromImage(_ret))
+                using (var scopeBack = MPlayer_FormVer.Properties.Resources.scopeBack)
                 {
                     gfx.DrawImage(
-                        MPlayer_FormVer.Properties.Resources.scopeBack,
+                        scopeBack,
                         new Rectangle(0, 0, target.Width, target.Height)
                     );
                     // With no points only the background is returned; DrawLines needs at least two
@@ -402,10 +401,12 @@ namespace MPlayer_FormVer
                     if (pargs.Count() >= 2) gfx.DrawLines(Pen, pargs);
                     var last = pargs.Last();
                     // 現在の場所を指す点
-                    var scopePoint = MPlayer_FormVer.Properties.Resources.scopePoint;
-                    // The marker image is centred on the newest point by offsetting its top-left
-                    // corner by half its width and height.
-                    gfx.DrawImage(scopePoint, new Rectangle(last.X - scopePoint.Width / 2, last.Y - scopePoint.Height / 2, scopePoint.Width, scopePoint.Height));
+                    using (var scopePoint = MPlayer_FormVer.Properties.Resources.scopePoint)
+                    {
+                        // The marker image is centred on the newest point by offsetting its top-left
+                        // corner by half its width and height.
+                        gfx.DrawImage(scopePoint, new Rectangle(last.X - scopePoint.Width / 2, last.Y - scopePoint.Height / 2, scopePoint.Width, scopePoint.Height));
+                    }
                 }
             }catch(Exception e) { Console.WriteLine(e); return _ret; }
             return _ret;
