@@ -221,13 +221,16 @@ namespace MPlayer_FormVer
 					string tempfile = Path.GetTempFileName();
 					// Only a unique path is wanted. The empty file is deleted so that a later
 					// File.Exists test reports whether the thumbnail process actually produced
-					// output.
+					// output; ffmpeg writes to the name with .jpg added, which tells it the format.
 					File.Delete(tempfile);
-					var p = ImageProcess.CreateThumbProcess(inPath, tempfile);
-					if (p != null)
-					{ 
-						p.Start();
-						p.WaitForExit();
+					tempfile += ".jpg";
+					using (var p = ImageProcess.CreateThumbProcess(inPath, tempfile))
+					{
+						if (p != null)
+						{ 
+							p.Start();
+							p.WaitForExit();
+						}
 					}
 					if (File.Exists(tempfile))
 					{
@@ -325,6 +328,7 @@ namespace MPlayer_FormVer
 						zip.AddFile(tempFName + ".kml", "/");
 						zip.Save(fs);
 					}
+					File.Delete(tempFName + ".kml");
 				}
 				else
 				{

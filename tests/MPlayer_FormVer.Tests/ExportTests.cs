@@ -152,6 +152,7 @@ namespace MPlayer_FormVer.Tests
 			Assert.Equal("139.758333,35.685390,0.0 139.758333,35.685723,0.0", kml.Descendants(ns + "LineString").Single().Element(ns + "coordinates").Value.Trim());
 			XElement ev = kml.Descendants(ns + "Folder").Single(f => (string)f.Element(ns + "name") == Resources.STRING_EVENT_EVENTREC).Element(ns + "Placemark");
 			Assert.Equal("139.758333,35.685390,0", ev.Element(ns + "Point").Element(ns + "coordinates").Value);
+			Assert.Contains("<img src='data:image/jpeg;base64,", ev.Element(ns + "description").Value);
 		}
 
 		[Fact]
