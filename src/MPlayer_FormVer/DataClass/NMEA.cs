@@ -151,9 +151,9 @@ namespace MPlayer_FormVer.DataClass
                         if (tokens.Count() < 4 || LocDatas.Datas.Count < nOneGopNum || nResidual == 0) continue;//데이터가 없는 경우, continue
 
                         double x, y, z;
-                        // The non-short-circuit & runs all three parses; all are zeroed only when
-                        // x and y parse but z does not.
-                        if (StrParse.TryDouble(tokens[1], out x) & StrParse.TryDouble(tokens[2], out y) & !StrParse.TryDouble(tokens[3], out z))
+                        // The non-short-circuit | runs all three parses; all are zeroed when any
+                        // of them does not parse.
+                        if (!StrParse.TryDouble(tokens[1], out x) | !StrParse.TryDouble(tokens[2], out y) | !StrParse.TryDouble(tokens[3], out z))
                         {
                             double defaultValue = 0;
                             z = y = x = defaultValue;
