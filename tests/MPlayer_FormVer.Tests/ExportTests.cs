@@ -216,6 +216,39 @@ namespace MPlayer_FormVer.Tests
 		}
 
 		[Fact]
+		public void CancelledCutLeavesNoFile()
+		{
+			string card = Recorder.NewFolder();
+			Recorder.Clip(card, "NORMAL", "160305142233", 120);
+			app.Ui(() => app.Form.RefreshPlayListFromFolder(card));
+			DSP player = app.Form.MediaPlayer;
+			app.Ui(() => MainWindowTests.Playlist(app).PlaySelectedIndex(0));
+			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PLAYING));
+			app.Ui(() => app.Find<Button>("buttonVideoCut").PerformClick());
+			VideoCutWnd cut = app.Ui(() => Application.OpenForms.OfType<VideoCutWnd>().Single());
+			Func<string, Button> b = name => (Button)cut.Controls.Find(name, true)[0];
+			app.Ui(() => { player.Pause(); player.PlayPosition = 0.5; b("buttonSetS").PerformClick(); player.PlayPosition = 119.0; });
+			Assert.True(app.WaitFor(() => player.PlayState == DSP.PLAYSTATE.PAUSED));
+			app.Ui(() => b("buttonSetE").PerformClick());
+			string mp4 = Path.Combine(Recorder.NewFolder(), "cut.mp4");
+			cut.BeginInvoke((Action)(() => b("buttonExport").PerformClick()));
+			Form save = Modal();
+			app.Ui(() =>
+			{
+				save.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = mp4;
+				save.AcceptButton.PerformClick();
+			});
+			// Cancelled once ffmpeg has begun to write, answering the confirmation with its first button, Yes.
+			Assert.True(app.WaitFor(() => File.Exists(mp4) && new FileInfo(mp4).Length > 0, 30000));
+			cut.BeginInvoke((Action)(() => b("buttonExport").PerformClick()));
+			Form ask = null;
+			Assert.True(app.WaitFor(() => (ask = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible)) != null));
+			app.Ui(() => ask.Controls.OfType<Button>().First().PerformClick());
+			Assert.True(app.WaitFor(() => cut.IsDisposed, 30000));
+			Assert.False(File.Exists(mp4));
+		}
+
+		[Fact]
 		public void CaptureHoldsTheDateAndThePosition()
 		{
 			LoadAndPause();

@@ -465,6 +465,12 @@ namespace MPlayer_FormVer.ChildForms
 				totalEncodeLength = ((double)enc.EndTime - (double)enc.StartTime) / 1000.0;
 				GoProc(proc, arg);
 				reportProgressFunc();
+				// A cancelled encode leaves no part-written output behind.
+				if (e.Cancel)
+				{
+					proc.WaitForExit();
+					File.Delete(outFileName);
+				}
 				MainForm.Log.Write("エンコード完了");
 				bkWorker.ReportProgress(100);
 			}
