@@ -248,8 +248,7 @@ namespace TrackBarCustom {
 				return;
 			}
 
-			int a = this.PointToValue( e.Location);
-			this.Value = Math.Min( Math.Max( minimum, a + minimum), maximum );
+			this.Value = Math.Min( Math.Max( minimum, this.PointToValue( e.Location) + minimum), maximum );
 
 			// Repaints at once so the thumb follows the drag.
 			using ( Graphics g = this.CreateGraphics() ) {
@@ -264,8 +263,7 @@ namespace TrackBarCustom {
 				return;
 			}
 
-			int a = this.PointToValue( e.Location );
-			this.Value = Math.Min( Math.Max( minimum, a + minimum ), maximum );
+			this.Value = Math.Min( Math.Max( minimum, this.PointToValue( e.Location ) + minimum ), maximum );
 
 			using ( Graphics g = this.CreateGraphics() ) {
 				this.OnPaint( new PaintEventArgs( g, this.ClientRectangle ) );
