@@ -565,7 +565,7 @@ public partial class DSNP : Form
 
             // Re-parents the renderer window into the target and drains its mouse and key messages
             // to this form. That is how double-clicks on the video reach WndProc.
-            this.videoWindow.put_Owner(((Control)this.control).Handle);
+            this.videoWindow.put_Owner(this.control.Handle);
             this.videoWindow.put_WindowStyle(
                 WindowStyle.Child | WindowStyle.ClipChildren);
             this.videoWindow.SetWindowForeground(0);
@@ -623,8 +623,8 @@ public partial class DSNP : Form
                 double rateW = (double)control.Width / vSize.Width;
                 double rateH = (double)control.Height / vSize.Height;
 
-                int videoWidth = (int)(Math.Min(rateW, rateH) * (double)vSize.Width);
-                int videoHeight = (int)(Math.Min(rateW, rateH) * (double)vSize.Height);
+                int videoWidth = (int)(Math.Min(rateW, rateH) * vSize.Width);
+                int videoHeight = (int)(Math.Min(rateW, rateH) * vSize.Height);
 
                 Location = new Point((control.Width - videoWidth) / 2, (control.Height - videoHeight) / 2);
                 Size = new Size(videoWidth, videoHeight);
@@ -645,8 +645,8 @@ public partial class DSNP : Form
                 double rateW = (double)fullScreenSize.Width / vSize.Width;
                 double rateH = (double)fullScreenSize.Height / vSize.Height;
 
-                int videoWidth = (int)(Math.Min(rateW, rateH) * (double)vSize.Width);
-                int videoHeight = (int)(Math.Min(rateW, rateH) * (double)vSize.Height);
+                int videoWidth = (int)(Math.Min(rateW, rateH) * vSize.Width);
+                int videoHeight = (int)(Math.Min(rateW, rateH) * vSize.Height);
 
                 this.basicVideo.SetDestinationPosition((fullScreenSize.Width - videoWidth) / 2, (fullScreenSize.Height - videoHeight) / 2, videoWidth, videoHeight);
                 videoWindow.SetWindowPosition(0, 0, fullScreenSize.Width, fullScreenSize.Height); ;

@@ -982,8 +982,8 @@ public partial class DSP
                     double rateW = (double)control.Width / vSize.Width;
                     double rateH = (double)control.Height / vSize.Height;
 
-                    int videoWidth = (int)(Math.Min(rateW, rateH) * (double)vSize.Width);
-                    int videoHeight = (int)(Math.Min(rateW, rateH) * (double)vSize.Height);
+                    int videoWidth = (int)(Math.Min(rateW, rateH) * vSize.Width);
+                    int videoHeight = (int)(Math.Min(rateW, rateH) * vSize.Height);
 
                     this.Location = new Point((control.Width - videoWidth) / 2, (control.Height - videoHeight) / 2);
                     this.Size = new Size(videoWidth, videoHeight);
@@ -1000,8 +1000,8 @@ public partial class DSP
                     double rateW = (double)fullScreenSize.Width / vSize.Width;
                     double rateH = (double)fullScreenSize.Height / vSize.Height;
 
-                    int videoWidth = (int)(Math.Min(rateW, rateH) * (double)vSize.Width);
-                    int videoHeight = (int)(Math.Min(rateW, rateH) * (double)vSize.Height);
+                    int videoWidth = (int)(Math.Min(rateW, rateH) * vSize.Width);
+                    int videoHeight = (int)(Math.Min(rateW, rateH) * vSize.Height);
 
                     this.basicVideo.SetDestinationPosition((fullScreenSize.Width - videoWidth) / 2, (fullScreenSize.Height - videoHeight) / 2, videoWidth, videoHeight);
                     videoWindow.SetWindowPosition(0, 0, fullScreenSize.Width, fullScreenSize.Height); ;
