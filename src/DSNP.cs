@@ -535,11 +535,11 @@ public partial class DSNP : Form
             TimeCounter scGetState = new TimeCounter();
             scGetState.Start();
             const double GET_STATE_TIME = 0.5;
-            if (this.mediaControl.GetState(20, out fs) != 0)
+            if (this.mediaControl.GetState(STATE_LOAD_FIRST, out fs) != 0)
             {
                 while (scGetState.ElapsedSec() < GET_STATE_TIME)
                 {
-                    if (this.mediaControl.GetState(5, out fs) == 0)
+                    if (this.mediaControl.GetState(STATE_LOAD_PITCH, out fs) == 0)
                     {
                         break;
                     }
@@ -568,7 +568,7 @@ public partial class DSNP : Form
             this.videoWindow.put_Owner(this.control.Handle);
             this.videoWindow.put_WindowStyle(
                 WindowStyle.Child | WindowStyle.ClipChildren);
-            this.videoWindow.SetWindowForeground(0);
+            this.videoWindow.SetWindowForeground(OABool.False);
 
             this.videoWindow.put_MessageDrain(this.Handle);
 

@@ -165,7 +165,7 @@ public partial class DSP
             this.basicAudio = null;
             this.basicVideo = null;
             
-            SendMessage((int)this.Handle, (int)WM.WM_MEDIASTOP, 9999, 2);
+            SendMessage((int)this.Handle, (int)WM.WM_MEDIASTOP, 9999, LPARAM_USER_STOP);
 
             return true;
         }
