@@ -843,8 +843,6 @@ public partial class DSNP : Form
                 break;
         }
 
-        double s = this.PlayPosition;
-
 
         double frame = this.FrameRate;
         // The step is one frame, at most 1 s: 27 fps gives 1/27 = 0.037 s. An unknown rate (0)
@@ -883,8 +881,6 @@ public partial class DSNP : Form
             default:
                 break;
         }
-
-        double s = this.PlayPosition;
 
         double frame = this.FrameRate;
         double min = frame <= 0 ? 1 : Math.Min(1, 1 / frame);

@@ -797,9 +797,6 @@ public partial class DSP : Form
     /// </summary>
     private void VideoPlayer_SizeChanged(object sender, EventArgs e)
     {
-        int width = this.ClientSize.Width;
-        int height = this.ClientSize.Height;
-
         int newWidth = Math.Min(this.ClientSize.Width, this.ClientSize.Height * 16 / 9);
         int newHeight = Math.Min(this.ClientSize.Height, this.ClientSize.Width * 9 / 16);
 
