@@ -189,7 +189,7 @@ public partial class DSNP : Form
     /// </summary>
     private double frameRate = -1.0;
 
-    private int vrender = 0;    //レンダラメーソッド 0 : VMR9, 1 : Video Renderer(直接指定), 2 : Default, 3 : Legacy, 4 : VMR7
+    private int vRenderMode = 0;    //レンダラメーソッド 0 : VMR9, 1 : Video Renderer(直接指定), 2 : Default, 3 : Legacy, 4 : VMR7
 
     public event EventHandler MediaChanged;
     public event EventHandler StatusChanged;
@@ -1443,8 +1443,8 @@ public partial class DSNP : Form
                     {
                         ((IFileSourceFilter)this.source).Load(path_, null);
                     }
-                    // vrender selects the renderer; unknown values behave like 0 (VMR9).
-                    switch (this.vrender)
+                    // vRenderMode selects the renderer; unknown values behave like 0 (VMR9).
+                    switch (this.vRenderMode)
                     {
                         case 0:
                             MainForm.Log.Write("Video Renderer VMR9");
@@ -1917,13 +1917,13 @@ public partial class DSNP : Form
     {
         get
         {
-            return this.vrender;
+            return this.vRenderMode;
         }
         set
         {
             // Stops playback; the new renderer takes effect from the next Play.
             this.Stop();
-            this.vrender = value;
+            this.vRenderMode = value;
         }
     }
 
