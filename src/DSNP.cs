@@ -189,7 +189,7 @@ public partial class DSNP : Form
     /// </summary>
     private double frameRate = -1.0;
 
-    private int vrender = 0;    //レンダラメーソッド 0 : VMR9, 1 : Video Renderer(直接指定), 2 : Default, 3 : Legacy, 4 : VMR7
+    private int vRenderMode = 0;    //レンダラメーソッド 0 : VMR9, 1 : Video Renderer(直接指定), 2 : Default, 3 : Legacy, 4 : VMR7
 
     public event EventHandler MediaChanged;
     public event EventHandler StatusChanged;
@@ -535,11 +535,11 @@ public partial class DSNP : Form
             TimeCounter scGetState = new TimeCounter();
             scGetState.Start();
             const double GET_STATE_TIME = 0.5;
-            if (this.mediaControl.GetState(20, out fs) != 0)
+            if (this.mediaControl.GetState(STATE_LOAD_FIRST, out fs) != 0)
             {
                 while (scGetState.ElapsedSec() < GET_STATE_TIME)
                 {
-                    if (this.mediaControl.GetState(5, out fs) == 0)
+                    if (this.mediaControl.GetState(STATE_LOAD_PITCH, out fs) == 0)
                     {
                         break;
                     }
@@ -565,10 +565,10 @@ public partial class DSNP : Form
 
             // Re-parents the renderer window into the target and drains its mouse and key messages
             // to this form. That is how double-clicks on the video reach WndProc.
-            this.videoWindow.put_Owner(((Control)this.control).Handle);
+            this.videoWindow.put_Owner(this.control.Handle);
             this.videoWindow.put_WindowStyle(
                 WindowStyle.Child | WindowStyle.ClipChildren);
-            this.videoWindow.SetWindowForeground(0);
+            this.videoWindow.SetWindowForeground(OABool.False);
 
             this.videoWindow.put_MessageDrain(this.Handle);
 
@@ -623,8 +623,8 @@ public partial class DSNP : Form
                 double rateW = (double)control.Width / vSize.Width;
                 double rateH = (double)control.Height / vSize.Height;
 
-                int videoWidth = (int)(Math.Min(rateW, rateH) * (double)vSize.Width);
-                int videoHeight = (int)(Math.Min(rateW, rateH) * (double)vSize.Height);
+                int videoWidth = (int)(Math.Min(rateW, rateH) * vSize.Width);
+                int videoHeight = (int)(Math.Min(rateW, rateH) * vSize.Height);
 
                 Location = new Point((control.Width - videoWidth) / 2, (control.Height - videoHeight) / 2);
                 Size = new Size(videoWidth, videoHeight);
@@ -645,8 +645,8 @@ public partial class DSNP : Form
                 double rateW = (double)fullScreenSize.Width / vSize.Width;
                 double rateH = (double)fullScreenSize.Height / vSize.Height;
 
-                int videoWidth = (int)(Math.Min(rateW, rateH) * (double)vSize.Width);
-                int videoHeight = (int)(Math.Min(rateW, rateH) * (double)vSize.Height);
+                int videoWidth = (int)(Math.Min(rateW, rateH) * vSize.Width);
+                int videoHeight = (int)(Math.Min(rateW, rateH) * vSize.Height);
 
                 this.basicVideo.SetDestinationPosition((fullScreenSize.Width - videoWidth) / 2, (fullScreenSize.Height - videoHeight) / 2, videoWidth, videoHeight);
                 videoWindow.SetWindowPosition(0, 0, fullScreenSize.Width, fullScreenSize.Height); ;
@@ -843,8 +843,6 @@ public partial class DSNP : Form
                 break;
         }
 
-        double s = this.PlayPosition;
-
 
         double frame = this.FrameRate;
         // The step is one frame, at most 1 s: 27 fps gives 1/27 = 0.037 s. An unknown rate (0)
@@ -883,8 +881,6 @@ public partial class DSNP : Form
             default:
                 break;
         }
-
-        double s = this.PlayPosition;
 
         double frame = this.FrameRate;
         double min = frame <= 0 ? 1 : Math.Min(1, 1 / frame);
@@ -1447,8 +1443,8 @@ public partial class DSNP : Form
                     {
                         ((IFileSourceFilter)this.source).Load(path_, null);
                     }
-                    // vrender selects the renderer; unknown values behave like 0 (VMR9).
-                    switch (this.vrender)
+                    // vRenderMode selects the renderer; unknown values behave like 0 (VMR9).
+                    switch (this.vRenderMode)
                     {
                         case 0:
                             MainForm.Log.Write("Video Renderer VMR9");
@@ -1921,13 +1917,13 @@ public partial class DSNP : Form
     {
         get
         {
-            return this.vrender;
+            return this.vRenderMode;
         }
         set
         {
             // Stops playback; the new renderer takes effect from the next Play.
             this.Stop();
-            this.vrender = value;
+            this.vRenderMode = value;
         }
     }
 
