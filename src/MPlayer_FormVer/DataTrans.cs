@@ -121,22 +121,22 @@ namespace MPlayer_FormVer
                 return false;
             }
 
-            double huga = 0;
+            double sign = 0;
             switch (houi)
             {
                 case "E":
                 case "N":
-                    huga = 1;
+                    sign = 1;
                     break;
                 case "W":
                 case "S":
-                    huga = -1;
+                    sign = -1;
                     break;
                 default:
                     result = num;
                     return false;
             }
-            result = Dmm2Degree(num * huga);
+            result = Dmm2Degree(num * sign);
             return true;
         }
 
@@ -197,22 +197,22 @@ namespace MPlayer_FormVer
                 return false;
             }
 
-            double huga = 0;
+            double sign = 0;
             switch (houi)
             {
                 case "E":
                 case "N":
-                    huga = 1;
+                    sign = 1;
                     break;
                 case "W":
                 case "S":
-                    huga = -1;
+                    sign = -1;
                     break;
                 default:
                     result = num;
                     return false;
             }
-            result = Dms2Degree(num * huga);
+            result = Dms2Degree(num * sign);
             return true;
         }
 
