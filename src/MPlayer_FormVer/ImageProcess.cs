@@ -381,7 +381,7 @@ namespace MPlayer_FormVer
             // simply admits everything from index 0, and an id beyond the array keeps only the
             // tail that exists.
             var pargs = chData
-                .Where((name, index) => id-maxLineLength <= index && !(index > id))
+                .Where((data, index) => id-maxLineLength <= index && !(index > id))
                 .Select((data) => GetPoint(data, maxValue, target, scopeSize))
                 .ToArray();
             try
