@@ -16,8 +16,6 @@ namespace MPlayer_FormVer.DataClass
             // FileDate must be set before the info path lookup, and FilePath before both, since
             // GetDriveInfoFilePath reads FilePath.
             FileDate = GetTimeFromFileName(fileName);
-            var EventName = System.IO.Path.GetFileNameWithoutExtension(fileName);
-            var DriveName = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(fileName));
             SetDriveInfoFilePath(GetDriveInfoFilePath());
         }
 
