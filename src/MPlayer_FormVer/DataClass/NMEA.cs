@@ -155,8 +155,7 @@ namespace MPlayer_FormVer.DataClass
                         // of them does not parse.
                         if (!StrParse.TryDouble(tokens[1], out x) | !StrParse.TryDouble(tokens[2], out y) | !StrParse.TryDouble(tokens[3], out z))
                         {
-                            double defaultValue = 0;
-                            z = y = x = defaultValue;
+                            z = y = x = 0;
                         }
 
                         // 보정 추가
