@@ -98,7 +98,6 @@ namespace MPlayer_FormVer
 
             foreach (DataClass.LocationData data in locDatas)
             {
-                DataClass.LocationData _data = data;
                 // A year-1900 time marks a missing timestamp; it becomes the previous point's time
                 // plus 100 ms. The first point is left as it is.
                 if (data.DateTime.Year == StrParse.ToDateTime("1900/1/1 0:0:0").Year && lastDate!=null)
@@ -106,23 +105,23 @@ namespace MPlayer_FormVer
                     data.DateTime = lastDate.Value.AddMilliseconds(100);
                 }
 
-                if (!_data.DirValid && lastValue != null)
+                if (!data.DirValid && lastValue != null)
                 {
-                    _data.Dir = lastValue.Dir;
-                    _data.DirValid = true;
+                    data.Dir = lastValue.Dir;
+                    data.DirValid = true;
                 }
 
                 // A point without a fix takes the previous position, but its direction is marked
                 // invalid, because a repeated position gives no heading.
-                if (!_data.LonLatValid && lastValue != null)
+                if (!data.LonLatValid && lastValue != null)
                 {
-                    _data.Lon = lastValue.Lon;
-                    _data.Lat = lastValue.Lat;
-                    _data.DirValid = false;
+                    data.Lon = lastValue.Lon;
+                    data.Lat = lastValue.Lat;
+                    data.DirValid = false;
                 }
-                lastValue = _data;
-                lastDate = _data.DateTime;
-                result.Add(_data);
+                lastValue = data;
+                lastDate = data.DateTime;
+                result.Add(data);
             }
             return result.ToArray();
         }
