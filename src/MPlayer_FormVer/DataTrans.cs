@@ -29,7 +29,7 @@ namespace MPlayer_FormVer
             {
                 DateTime date = new DateTime(0);
                 date = date.Add(TimeSpan.FromSeconds(timeSecond_));
-                return date.ToString("HH:mm:ss").ToString();
+                return date.ToString("HH:mm:ss");
             }
             catch
             {
