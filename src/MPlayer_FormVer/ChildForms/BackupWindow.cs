@@ -574,7 +574,7 @@ namespace MPlayer_FormVer.ChildForms
             {
                 return;
             }
-            if (dataGrid.Rows[index].Cells[3].Value == nullImg)
+            if (dataGrid.Rows[index].Cells[(int)ColumnHeaders.Thumbs].Value == nullImg)
             {
                 Console.WriteLine("{0}番目のインデックスはnullImgです", index);
             }
@@ -588,7 +588,7 @@ namespace MPlayer_FormVer.ChildForms
                 // up to 10 times, 50 ms apart, about half a second in all.
                 int tryCount = 10;
                 string filepath = Path.Combine(thumbSearchPath, buInfos[i].Thumb);
-                if (dataGrid.Rows[i].Cells[3].Value == nullImg && File.Exists(filepath))
+                if (dataGrid.Rows[i].Cells[(int)ColumnHeaders.Thumbs].Value == nullImg && File.Exists(filepath))
                 {
                     while (true)
                     {
@@ -598,9 +598,9 @@ namespace MPlayer_FormVer.ChildForms
                             // stream for as long as it is drawn.
                             using (FileStream stream = new FileStream(filepath, FileMode.Open, FileAccess.Read))
                             using (Image image = Image.FromStream(stream))
-                            lock (dataGrid.Rows[i].Cells[3])
+                            lock (dataGrid.Rows[i].Cells[(int)ColumnHeaders.Thumbs])
                             {
-                                dataGrid.Rows[i].Cells[3].Value = new Bitmap(image);
+                                dataGrid.Rows[i].Cells[(int)ColumnHeaders.Thumbs].Value = new Bitmap(image);
                             }
                         }
                         catch (IOException ioe)
