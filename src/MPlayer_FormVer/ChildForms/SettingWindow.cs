@@ -1042,7 +1042,7 @@ namespace MPlayer_FormVer.ChildForms
 
 				// Stored mode and time values are used directly as list indices. An out-of-range
 				// byte throws, and the catch reports the file as unreadable.
-				radiosSense[(int)sp.SensibilityMode].Checked = true;
+				radiosSense[sp.SensibilityMode].Checked = true;
 				if( radioSenseUser.Checked )
 				{
 					numericSense.Value = (decimal)sp.Sensibility;
@@ -1057,7 +1057,7 @@ namespace MPlayer_FormVer.ChildForms
 
 				radiosEventPark    [sp.EventParkRec ? 1 : 0].Checked = true;
 				radiosAlwaysRecTime[sp.AlwaysRecTime].Checked = true;
-				radiosParkSense[(int)sp.ParkingSenseMode].Checked = true;
+				radiosParkSense[sp.ParkingSenseMode].Checked = true;
 				if( radioParkSenseUser.Checked )
 				{
 					numericParkSense.Value = (decimal)sp.ParkingSense;
