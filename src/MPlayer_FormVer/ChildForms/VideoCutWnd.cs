@@ -194,7 +194,7 @@ namespace MPlayer_FormVer.ChildForms
 
 		Dictionary<string, string> rearList;
 
-		List<DataClass.LocationDataSet> lockDataList;
+		List<DataClass.LocationDataSet> locDataList;
 
 		List<DataClass.ChartDataSet> chDataList;
 
@@ -268,7 +268,7 @@ namespace MPlayer_FormVer.ChildForms
 				dcfLists.Add(val.Value);
 			}
 			rearList = rearList_;
-			lockDataList = lDatas_;
+			locDataList = lDatas_;
 			chDataList = cDatas_;
 
 			proc.StartInfo.FileName = appPath;
@@ -393,23 +393,23 @@ namespace MPlayer_FormVer.ChildForms
 
 			outFileName = (string)e.Argument;
 
-			string tmpFromCs = Path.Combine(tmpPath, "test3.ass");
+			string assPath = Path.Combine(tmpPath, "test3.ass");
 
 			// This is the number of files in the range, not a time span.
-			int duration = (enc.EndIndex - enc.StartIndex) + 1;
+			int fileCount = (enc.EndIndex - enc.StartIndex) + 1;
 
 			double totalTime = 0;
 
 			string arg;
-			bool addKind = checkboxDate.Checked;
+			bool addDate = checkboxDate.Checked;
 			bool addSpeed = checkBoxSpeed.Checked;
 			bool addG = checkBoxG.Checked;
 			bool addLatLon = checkBoxLatLon.Checked;
 			bool addDir = checkBoxDir.Checked;
 
-			MainForm.Log.Write("対象動画ファイル数: {0}", duration);
+			MainForm.Log.Write("対象動画ファイル数: {0}", fileCount);
 			MainForm.Log.Write("開始位置: {0} sec, 終了位置: {1} sec", enc.StartTime / 1000.0, enc.EndTime / 1000.0);
-			MainForm.Log.Write(string.Format("重畳情報 日時:{0}, 速度:{1}, G値:{2}, 緯度経度:{3} 方角:{4}", addKind, addSpeed, addG, addLatLon, addDir));
+			MainForm.Log.Write(string.Format("重畳情報 日時:{0}, 速度:{1}, G値:{2}, 緯度経度:{3} 方角:{4}", addDate, addSpeed, addG, addLatLon, addDir));
 
 			// 出力ファイル削除
 			try
@@ -444,14 +444,14 @@ namespace MPlayer_FormVer.ChildForms
 
 			bkWorker.ReportProgress(0);
 			// ファイル結合無し
-			if (duration == 1)
+			if (fileCount == 1)
 			{
 				if (injectInfo)
 				{
-					var locs = fileTreat.InterPolateLocationList(lockDataList[enc.StartIndex].Datas, enc.Videos[0].Length, 0);
+					var locs = fileTreat.InterPolateLocationList(locDataList[enc.StartIndex].Datas, enc.Videos[0].Length, 0);
 					var chts = fileTreat.InterPolateChartList(chDataList[enc.StartIndex].Datas, enc.Videos[0].Length, 0);
-					fileTreat.CreateAss(locs, chts, tmpFromCs, addKind, addSpeed, addG, addLatLon, addDir);
-					toBeDeleted.Add(tmpFromCs);
+					fileTreat.CreateAss(locs, chts, assPath, addDate, addSpeed, addG, addLatLon, addDir);
+					toBeDeleted.Add(assPath);
 					arg = string.Format("-y -i \"{0}\" -ss {1} -to {2} -vf \"ass=test3.ass\" -crf 18 \"{3}\"",
 						enc.Videos.First().Path, enc.StartTimeStr, enc.EndTimeStr, outFileName);
 				}
@@ -483,7 +483,7 @@ namespace MPlayer_FormVer.ChildForms
 				// length. At 30 fps this adds 1000/30, about 33 ms, so 5000 becomes 5033.
 				enc.EndTime = (int)Math.Min(enc.Videos.Last().Length, enc.EndTime + 1000 / enc.Videos.Last().Fps);
 
-				for (int ii = 0; ii < duration; ii++)
+				for (int ii = 0; ii < fileCount; ii++)
 				{
 					editedVideos.Add(enc.Videos[ii].Path);
 					tempVideos.Add(Path.Combine(tmpPath, string.Format("tmpOut{0:D4}.mp4", ii)));
@@ -499,7 +499,7 @@ namespace MPlayer_FormVer.ChildForms
 					double lengthSec = enc.Videos[ii].Length / 1000.0;
 					if (ii == 0)
 						lengthSec = (enc.Videos[ii].Length - enc.StartTime) / 1000.0;
-					if (ii == duration - 1)
+					if (ii == fileCount - 1)
 						lengthSec = enc.EndTime / 1000.0;
 
 					totalTime += lengthSec;
@@ -518,16 +518,16 @@ namespace MPlayer_FormVer.ChildForms
 					{
 						List<DataClass.LocationData> locs = new List<DataClass.LocationData>();
 						List<DataClass.ChartData> chts = new List<DataClass.ChartData>();
-						var rLoc = lockDataList[enc.StartIndex + ii].Datas;
+						var rLoc = locDataList[enc.StartIndex + ii].Datas;
 						var rCht = chDataList[enc.StartIndex + ii].Datas;
-						var rResolution = enc.Videos[ii].Length;
+						var rLength = enc.Videos[ii].Length;
 						// Only the first part starts partway into its file, so its overlay data is
 						// offset by StartTime.
 						var rTime = (ii == 0) ? enc.StartTime : 0;
-						locs.AddRange(fileTreat.InterPolateLocationList(rLoc, rResolution, rTime));
-						chts.AddRange(fileTreat.InterPolateChartList(rCht, rResolution, rTime));
-						fileTreat.CreateAss(locs, chts, tmpFromCs, addKind, addSpeed, addG, addLatLon, addDir);
-						toBeDeleted.Add(tmpFromCs);
+						locs.AddRange(fileTreat.InterPolateLocationList(rLoc, rLength, rTime));
+						chts.AddRange(fileTreat.InterPolateChartList(rCht, rLength, rTime));
+						fileTreat.CreateAss(locs, chts, assPath, addDate, addSpeed, addG, addLatLon, addDir);
+						toBeDeleted.Add(assPath);
 						// The -ss placed before -i seeks the input. Every part is scaled and
 						// re-timed to the common size and fps so the parts can later be joined
 						// with stream copy.
@@ -564,10 +564,10 @@ namespace MPlayer_FormVer.ChildForms
 					double lengthSec = enc.Videos[ii].Length / 1000.0;
 					if (ii == 0)
 						lengthSec = (enc.Videos[ii].Length - enc.StartTime) / 1000.0;
-					if (ii == duration - 1)
+					if (ii == fileCount - 1)
 						lengthSec = enc.EndTime / 1000.0;
 					proceedLength += lengthSec;
-					MainForm.Log.Write("ファイルエンコード完了: {0} / {1}", ii + 1, duration);
+					MainForm.Log.Write("ファイルエンコード完了: {0} / {1}", ii + 1, fileCount);
 					MainForm.Log.Write("エンコード進捗 {0} / {1} sec", proceedLength, totalEncodeLength);
 					// Progress after each part counts only finished parts. Live updates within a
 					// part come from ErrorDataReceived.
