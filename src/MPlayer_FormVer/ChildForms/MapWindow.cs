@@ -23,8 +23,8 @@ namespace MPlayer_FormVer.ChildForms
     {
         ToolTip toolTip = new();
         FormWindowState prevState;
-        Timer tm = new() { Interval = 3000 };
-        Timer tm2 = new() { Interval = 500 };
+        Timer reloadTimer = new() { Interval = 3000 };
+        Timer initPollTimer = new() { Interval = 500 };
         bool reloading;
 
         private System.ComponentModel.IContainer? components;
@@ -201,10 +201,10 @@ namespace MPlayer_FormVer.ChildForms
                 };
 
                 // Reload stays disabled for 3 s after a click, to throttle repeated page reloads.
-                tm.Tick += (see, eve) =>
+                reloadTimer.Tick += (see, eve) =>
                 {
                     this.reloading = false;
-                    tm.Stop();
+                    reloadTimer.Stop();
                     this.buttonReload.Enabled = true;
                 };
 
@@ -265,29 +265,29 @@ namespace MPlayer_FormVer.ChildForms
             this.LoadDone = true;
         }
 
-        private void BrowserWindow_Load(object? sender, EventArgs e)
+        private void MapWindow_Load(object? sender, EventArgs e)
         {
             this.SetToolTip(true);
             // Polls every 500 ms for the end of initialization, then raises the event once (or,
             // when the start failed, logs its error) and disposes itself.
-            tm2.Tick += (se, ea) =>
+            initPollTimer.Tick += (se, ea) =>
             {
                 if(this.InitialTask.IsCompleted)
                 {
-                    tm2.Stop();
+                    initPollTimer.Stop();
                     if(this.InitialTask.IsFaulted)
                     {
                         MainForm.Log.Write("{0}", this.InitialTask.Exception);
-                        tm2.Dispose();
+                        initPollTimer.Dispose();
                         return;
                     }
                     Console.WriteLine("Initialize Done");
                     this.BrowserInitializeCompleted?.Invoke(this.mapBrowser, new());
                     Console.WriteLine("BrowserInitializeCompeted Event rised.");
-                    tm2.Dispose();
+                    initPollTimer.Dispose();
                 }
             };
-            tm2.Start();
+            initPollTimer.Start();
         }
 
         private void SetToolTip(bool isAttached)
@@ -311,7 +311,7 @@ namespace MPlayer_FormVer.ChildForms
         /// Closing just reattaches the map to the main window and restores the Hide button; the
         /// form is never destroyed.
         /// </summary>
-        private void BrowserWindow_FormClosing(object? sender, FormClosingEventArgs e)
+        private void MapWindow_FormClosing(object? sender, FormClosingEventArgs e)
         {
             MainForm.Instance.AttachMapToWindow();
             this.buttonHide.Visible = this.splitterHide.Visible = true;
@@ -327,7 +327,7 @@ namespace MPlayer_FormVer.ChildForms
 
             this.reloading = true;
             this.buttonReload.Enabled = false;
-            this.tm.Start();
+            this.reloadTimer.Start();
             MainForm.Instance.RefreshPage();
         }
 
@@ -343,7 +343,7 @@ namespace MPlayer_FormVer.ChildForms
                     this.SetToolTip(false);
                     break;
                 case FormBorderStyle.Sizable:
-                    this.BrowserWindow_FormClosing(this, new(CloseReason.None, true));
+                    this.MapWindow_FormClosing(this, new(CloseReason.None, true));
                     break;
             }
         }
@@ -516,8 +516,8 @@ namespace MPlayer_FormVer.ChildForms
             this.MinimumSize = new Size(200, 200);
             this.Name = "MapWindow";
             this.ShowIcon = false;
-            this.FormClosing += this.BrowserWindow_FormClosing;
-            this.Load += this.BrowserWindow_Load;
+            this.FormClosing += this.MapWindow_FormClosing;
+            this.Load += this.MapWindow_Load;
             this.panel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)this.mapBrowser).EndInit();
             this.ResumeLayout(false);
