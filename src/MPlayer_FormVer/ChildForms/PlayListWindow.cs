@@ -678,18 +678,18 @@ namespace MPlayer_FormVer.ChildForms
             dgv_.ClearSelection();
             dgv_.Rows[i].Selected = true;
             // 表示範囲を取得
-            int firstflg = dgv_.FirstDisplayedScrollingRowIndex;
+            int firstDisplayed = dgv_.FirstDisplayedScrollingRowIndex;
             int count = dgv_.DisplayedRowCount(false);
-            int lastflg = firstflg + count - 1;
+            int lastDisplayed = firstDisplayed + count - 1;
             // If the row is above the visible range, it is scrolled to the top.
-            if (firstflg > i)
+            if (firstDisplayed > i)
             {
                 dgv_.FirstDisplayedScrollingRowIndex = i;
             }
             // If the row is below the visible range, it becomes the last visible row. For example,
             // with 4 visible rows and i = 10, the first displayed row becomes 7. Math.Min keeps
             // the index within RowCount.
-            if (lastflg < i)
+            if (lastDisplayed < i)
             {
                 dgv_.FirstDisplayedScrollingRowIndex = Math.Min(dgv_.RowCount - 1, i - count + 1);
             }
@@ -716,7 +716,7 @@ namespace MPlayer_FormVer.ChildForms
             }
 
             // 止まるまで待ち(共通)
-            bool bwcnl = true;
+            bool cancelledNormally = true;
             Stopwatch cancelTimer = new Stopwatch();
             cancelTimer.Start();
             // The wait pumps messages instead of blocking. The worker calls this.Invoke onto the
@@ -728,14 +728,14 @@ namespace MPlayer_FormVer.ChildForms
                 // 5秒以上止まらない場合は待ちを打ち切る
                 if (cancelTimer.Elapsed.TotalSeconds > 5)
                 {
-                    bwcnl = false;
+                    cancelledNormally = false;
                     break;
                 }
             }
             cancelTimer.Stop();
 
             // キャンセルしたというログ
-            string message = (bwcnl ? "bgWorker cancelled normally" : "bgWorker timeout cancel");
+            string message = (cancelledNormally ? "bgWorker cancelled normally" : "bgWorker timeout cancel");
             MainForm.Log.Write(message);
 
             // ffmpegの強制終了
