@@ -1162,18 +1162,18 @@ namespace MPlayer_FormVer.ChildForms
 			var gMax = (double)num.Maximum;
 			var gRange = gMax - gMin;
 
-			var kk  = gRange / tbRange;
+			var slope  = gRange / tbRange;
 			double yint ;
 			if( isReversed )
 			{
-				kk *= -1;	// 反転
-				yint = gMax - kk * tbMin;
+				slope *= -1;	// 反転
+				yint = gMax - slope * tbMin;
 			}
 			else
 			{
-				yint = gMax - kk * tbMax;
+				yint = gMax - slope * tbMax;
 			}
-			return kk*tb + yint;
+			return slope*tb + yint;
 		}
 
 		/// <summary>
@@ -1192,18 +1192,18 @@ namespace MPlayer_FormVer.ChildForms
 			var gValue = (double)num.Value;
 
 			var gRange = gMax - gMin;
-			var kk = tbRange / gRange ;
+			var slope = tbRange / gRange ;
 			double yint;
 			if( isReversed )
 			{
-				kk *= -1; // 反転
-				yint = tbMax - kk * gMin;
+				slope *= -1; // 反転
+				yint = tbMax - slope * gMin;
 			}
 			else
 			{
-				yint = tbMax - kk * gMax;
+				yint = tbMax - slope * gMax;
 			}
-			return (int)(kk*gValue + yint);
+			return (int)(slope*gValue + yint);
 		}
 
 		protected override void Dispose( bool disposing )
