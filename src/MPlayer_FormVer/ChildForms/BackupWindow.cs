@@ -201,8 +201,7 @@ namespace MPlayer_FormVer.ChildForms
                         MessageBox.Show(Properties.Resources.STRING_NO_FILE);
                         return DialogResult.Cancel;
                     }
-                    var ced = new BackupCedInfo(dInfo);
-                    ceds.Add(ced);
+                    ceds.Add(new BackupCedInfo(dInfo));
 
                 }
                 catch (Exception e)
@@ -375,8 +374,7 @@ namespace MPlayer_FormVer.ChildForms
         {
             // Runs on a worker thread and makes one thumbnail process at a time; JPG rows skip
             // this because their thumbnail is read directly from the photo.
-            var buffer = files;
-            foreach (var dInfo in buffer)
+            foreach (var dInfo in files)
             {
                 if (thumBgWorker.CancellationPending)
                 {
@@ -473,8 +471,7 @@ namespace MPlayer_FormVer.ChildForms
                     }
                 }
                 sw.Stop();
-                string logtext = normal ? "bgWorker cancelled normally" : "bgWorker timeout cancel";
-                MainForm.Log.Write(logtext);
+                MainForm.Log.Write(normal ? "bgWorker cancelled normally" : "bgWorker timeout cancel");
 
                 // Process終了
                 for (int i = 0; i < waitingProcess.Count; i++)

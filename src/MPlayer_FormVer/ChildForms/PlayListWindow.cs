@@ -735,8 +735,7 @@ namespace MPlayer_FormVer.ChildForms
             cancelTimer.Stop();
 
             // キャンセルしたというログ
-            string message = (cancelledNormally ? "bgWorker cancelled normally" : "bgWorker timeout cancel");
-            MainForm.Log.Write(message);
+            MainForm.Log.Write(cancelledNormally ? "bgWorker cancelled normally" : "bgWorker timeout cancel");
 
             // ffmpegの強制終了
             // The lock keeps a worker that did not stop in time from changing the list meanwhile.

@@ -384,9 +384,7 @@ namespace MPlayer_FormVer.ChildForms
 								var conv1 = BitConverter.ToUInt16(bs.Reverse().ToArray(), 0);
 								int integer = conv1 / 0x10;
 								int exp   = -1*((int)conv1%0x10);
-								var conv2 = (double)integer * Math.Pow(10,exp);
-
-								return conv2;
+								return (double)integer * Math.Pow(10,exp);
 							};
 
 							SensibilityMode = GetParamBytes(PARAM_ID.SENSIBILITY_MODE)[0];
@@ -1127,8 +1125,7 @@ namespace MPlayer_FormVer.ChildForms
 
 				sp.DrvVersion = drvVersion;
 				sp.DrvSerial = drvSerial;
-				var res = sp.SaveSetting( filePath_ );
-				if (res != 0)
+				if (sp.SaveSetting( filePath_ ) != 0)
 				{
 					return false;
 				}

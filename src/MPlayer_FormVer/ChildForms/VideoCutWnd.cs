@@ -608,8 +608,7 @@ namespace MPlayer_FormVer.ChildForms
 
 		void ElapsedTimer_Tick(object sender, EventArgs e)
 		{
-            TimeSpan ts = sWatch.Elapsed;
-			Text = Properties.Resources.STRING_CUTVIDEO + " " + string.Format(Properties.Resources.STRING_ENCODE_ELAPSE, ts.ToString(@"hh\:mm\:ss"));
+			Text = Properties.Resources.STRING_CUTVIDEO + " " + string.Format(Properties.Resources.STRING_ENCODE_ELAPSE, sWatch.Elapsed.ToString(@"hh\:mm\:ss"));
 		}
 
 		void ButtonExport_Click(object sender, EventArgs e)
@@ -731,8 +730,7 @@ namespace MPlayer_FormVer.ChildForms
 				{
 					// Overall percent is (seconds from finished parts + seconds into the current
 					// part) / total seconds. For example, (30 + 15) / 90 gives 50.
-					int v = (int)(100.0 * (proceedLength + ts.TotalSeconds) / totalEncodeLength);
-					bkWorker.ReportProgress(v);
+					bkWorker.ReportProgress((int)(100.0 * (proceedLength + ts.TotalSeconds) / totalEncodeLength));
 				}
 			}
 			catch (Exception x)
