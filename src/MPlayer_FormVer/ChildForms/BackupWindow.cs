@@ -201,8 +201,7 @@ namespace MPlayer_FormVer.ChildForms
                         MessageBox.Show(Properties.Resources.STRING_NO_FILE);
                         return DialogResult.Cancel;
                     }
-                    var ced = new BackupCedInfo(dInfo);
-                    ceds.Add(ced);
+                    ceds.Add(new BackupCedInfo(dInfo));
 
                 }
                 catch (Exception e)
@@ -375,8 +374,7 @@ namespace MPlayer_FormVer.ChildForms
         {
             // Runs on a worker thread and makes one thumbnail process at a time; JPG rows skip
             // this because their thumbnail is read directly from the photo.
-            var buffer = files;
-            foreach (var dInfo in buffer)
+            foreach (var dInfo in files)
             {
                 if (thumBgWorker.CancellationPending)
                 {
@@ -473,8 +471,7 @@ namespace MPlayer_FormVer.ChildForms
                     }
                 }
                 sw.Stop();
-                string logtext = normal ? "bgWorker cancelled normally" : "bgWorker timeout cancel";
-                MainForm.Log.Write(logtext);
+                MainForm.Log.Write(normal ? "bgWorker cancelled normally" : "bgWorker timeout cancel");
 
                 // Process終了
                 for (int i = 0; i < waitingProcess.Count; i++)
@@ -574,7 +571,7 @@ namespace MPlayer_FormVer.ChildForms
             {
                 return;
             }
-            if (dataGrid.Rows[index].Cells[3].Value == nullImg)
+            if (dataGrid.Rows[index].Cells[(int)ColumnHeaders.Thumbs].Value == nullImg)
             {
                 Console.WriteLine("{0}番目のインデックスはnullImgです", index);
             }
@@ -588,7 +585,7 @@ namespace MPlayer_FormVer.ChildForms
                 // up to 10 times, 50 ms apart, about half a second in all.
                 int tryCount = 10;
                 string filepath = Path.Combine(thumbSearchPath, buInfos[i].Thumb);
-                if (dataGrid.Rows[i].Cells[3].Value == nullImg && File.Exists(filepath))
+                if (dataGrid.Rows[i].Cells[(int)ColumnHeaders.Thumbs].Value == nullImg && File.Exists(filepath))
                 {
                     while (true)
                     {
@@ -598,9 +595,9 @@ namespace MPlayer_FormVer.ChildForms
                             // stream for as long as it is drawn.
                             using (FileStream stream = new FileStream(filepath, FileMode.Open, FileAccess.Read))
                             using (Image image = Image.FromStream(stream))
-                            lock (dataGrid.Rows[i].Cells[3])
+                            lock (dataGrid.Rows[i].Cells[(int)ColumnHeaders.Thumbs])
                             {
-                                dataGrid.Rows[i].Cells[3].Value = new Bitmap(image);
+                                dataGrid.Rows[i].Cells[(int)ColumnHeaders.Thumbs].Value = new Bitmap(image);
                             }
                         }
                         catch (IOException ioe)

@@ -384,9 +384,7 @@ namespace MPlayer_FormVer.ChildForms
 								var conv1 = BitConverter.ToUInt16(bs.Reverse().ToArray(), 0);
 								int integer = conv1 / 0x10;
 								int exp   = -1*((int)conv1%0x10);
-								var conv2 = (double)integer * Math.Pow(10,exp);
-
-								return conv2;
+								return (double)integer * Math.Pow(10,exp);
 							};
 
 							SensibilityMode = GetParamBytes(PARAM_ID.SENSIBILITY_MODE)[0];
@@ -1042,7 +1040,7 @@ namespace MPlayer_FormVer.ChildForms
 
 				// Stored mode and time values are used directly as list indices. An out-of-range
 				// byte throws, and the catch reports the file as unreadable.
-				radiosSense[(int)sp.SensibilityMode].Checked = true;
+				radiosSense[sp.SensibilityMode].Checked = true;
 				if( radioSenseUser.Checked )
 				{
 					numericSense.Value = (decimal)sp.Sensibility;
@@ -1057,7 +1055,7 @@ namespace MPlayer_FormVer.ChildForms
 
 				radiosEventPark    [sp.EventParkRec ? 1 : 0].Checked = true;
 				radiosAlwaysRecTime[sp.AlwaysRecTime].Checked = true;
-				radiosParkSense[(int)sp.ParkingSenseMode].Checked = true;
+				radiosParkSense[sp.ParkingSenseMode].Checked = true;
 				if( radioParkSenseUser.Checked )
 				{
 					numericParkSense.Value = (decimal)sp.ParkingSense;
@@ -1127,8 +1125,7 @@ namespace MPlayer_FormVer.ChildForms
 
 				sp.DrvVersion = drvVersion;
 				sp.DrvSerial = drvSerial;
-				var res = sp.SaveSetting( filePath_ );
-				if (res != 0)
+				if (sp.SaveSetting( filePath_ ) != 0)
 				{
 					return false;
 				}
@@ -1162,18 +1159,18 @@ namespace MPlayer_FormVer.ChildForms
 			var gMax = (double)num.Maximum;
 			var gRange = gMax - gMin;
 
-			var kk  = gRange / tbRange;
+			var slope  = gRange / tbRange;
 			double yint ;
 			if( isReversed )
 			{
-				kk *= -1;	// 反転
-				yint = gMax - kk * tbMin;
+				slope *= -1;	// 反転
+				yint = gMax - slope * tbMin;
 			}
 			else
 			{
-				yint = gMax - kk * tbMax;
+				yint = gMax - slope * tbMax;
 			}
-			return kk*tb + yint;
+			return slope*tb + yint;
 		}
 
 		/// <summary>
@@ -1192,18 +1189,18 @@ namespace MPlayer_FormVer.ChildForms
 			var gValue = (double)num.Value;
 
 			var gRange = gMax - gMin;
-			var kk = tbRange / gRange ;
+			var slope = tbRange / gRange ;
 			double yint;
 			if( isReversed )
 			{
-				kk *= -1; // 反転
-				yint = tbMax - kk * gMin;
+				slope *= -1; // 反転
+				yint = tbMax - slope * gMin;
 			}
 			else
 			{
-				yint = tbMax - kk * gMax;
+				yint = tbMax - slope * gMax;
 			}
-			return (int)(kk*gValue + yint);
+			return (int)(slope*gValue + yint);
 		}
 
 		protected override void Dispose( bool disposing )
