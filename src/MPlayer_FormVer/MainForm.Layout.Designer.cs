@@ -439,7 +439,7 @@ namespace MPlayer_FormVer
             this.buttonNextTrip.TabIndex = 9;
             this.buttonNextTrip.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.buttonNextTrip.UseVisualStyleBackColor = false;
-            this.buttonNextTrip.Click += new System.EventHandler(this.Button_Next_Click);
+            this.buttonNextTrip.Click += new System.EventHandler(this.Button_NextTrip_Click);
             // 
             // label_PlayState
             // 

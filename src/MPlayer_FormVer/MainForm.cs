@@ -218,7 +218,7 @@ namespace MPlayer_FormVer
 			initMPSize = panelMediaPlayer.Size;
 
 			panelLeftRegion.Resize += PanelLeftRegion_Resize;
-			Resize += MainForm_Move;
+			Resize += MainForm_Resize;
 
 			//ネットワークにつながっているかどうかをチェックする
 			if (NetworkInterface.GetIsNetworkAvailable())
@@ -360,7 +360,7 @@ namespace MPlayer_FormVer
 		/// <summary>
 		/// [Next]ボタンのクリックイベント
 		/// </summary>
-		private void Button_Next_Click(object sender, EventArgs e)
+		private void Button_NextTrip_Click(object sender, EventArgs e)
 		{
 			if (picWindow.Visible)
 			{
@@ -1027,7 +1027,7 @@ namespace MPlayer_FormVer
 		///画面リサイズ時の処理
 		/// </summary>
 		#region == 再描写関連 ==
-		private void MainForm_Move(object sender, EventArgs e)
+		private void MainForm_Resize(object sender, EventArgs e)
 		{
 		}
 
