@@ -73,7 +73,7 @@ namespace MPlayer_FormVer
             this.recorderSetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.backupFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.checkUpdateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.visitDLSiteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exToolStripSeparator2 = new SeparatorCustom.ExToolStripSeparator();
             this.versionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
@@ -1068,7 +1068,7 @@ namespace MPlayer_FormVer
             // 
             this.helpMenuItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.helpMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.checkUpdateMenuItem,
+            this.visitDLSiteMenuItem,
             this.exToolStripSeparator2,
             this.versionMenuItem});
             this.helpMenuItem.Font = new System.Drawing.Font("Meiryo UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -1077,14 +1077,14 @@ namespace MPlayer_FormVer
             this.helpMenuItem.Size = new System.Drawing.Size(49, 21);
             this.helpMenuItem.Text = "Help";
             // 
-            // checkUpdateMenuItem
+            // visitDLSiteMenuItem
             // 
-            this.checkUpdateMenuItem.BackColor = System.Drawing.Color.FromArgb(32, 32, 32);
-            this.checkUpdateMenuItem.ForeColor = System.Drawing.Color.White;
-            this.checkUpdateMenuItem.Name = "checkUpdateMenuItem";
-            this.checkUpdateMenuItem.Size = new System.Drawing.Size(149, 22);
-            this.checkUpdateMenuItem.Text = "Visit DL site";
-            this.checkUpdateMenuItem.Click += new System.EventHandler(this.VisitDLSiteMenuItem_Click);
+            this.visitDLSiteMenuItem.BackColor = System.Drawing.Color.FromArgb(32, 32, 32);
+            this.visitDLSiteMenuItem.ForeColor = System.Drawing.Color.White;
+            this.visitDLSiteMenuItem.Name = "visitDLSiteMenuItem";
+            this.visitDLSiteMenuItem.Size = new System.Drawing.Size(149, 22);
+            this.visitDLSiteMenuItem.Text = "Visit DL site";
+            this.visitDLSiteMenuItem.Click += new System.EventHandler(this.VisitDLSiteMenuItem_Click);
             // 
             // exToolStripSeparator2
             // 

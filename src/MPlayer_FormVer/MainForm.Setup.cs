@@ -107,7 +107,7 @@ namespace MPlayer_FormVer
             cleanupMenuItem.Text = Properties.Resources.STRING_MENU_CLEANUP;
 
             helpMenuItem.Text = Properties.Resources.STRING_MENU_HELP;
-            checkUpdateMenuItem.Text = Properties.Resources.STRING_MENU_DLPAGE;
+            visitDLSiteMenuItem.Text = Properties.Resources.STRING_MENU_DLPAGE;
             versionMenuItem.Text = Properties.Resources.STRING_MENU_ABOUT_APP;
             // ▲メインメニューの設定
 

@@ -119,7 +119,7 @@ namespace MPlayer_FormVer
 		private ToolStripMenuItem backupMenuItem;
 		private ToolStripMenuItem cleanupMenuItem;
 		private ExToolStripSeparator exToolStripSeparator1;
-		private ToolStripMenuItem checkUpdateMenuItem;
+		private ToolStripMenuItem visitDLSiteMenuItem;
 		private ExToolStripSeparator exToolStripSeparator2;
 		#endregion
 
