@@ -219,7 +219,7 @@ namespace MPlayer_FormVer
 
         public bool ExportToKmz(string path)
         {
-            return new KmlCreate().CreateKml(path, initLocationDatas, dcfLists.Manuals, dcfLists.Events, dcfLists.ParkEvents);
+            return new KmlCreate().CreateKml(path, routes, dcfLists.Manuals, dcfLists.Events, dcfLists.ParkEvents);
         }
 
         /// <summary>

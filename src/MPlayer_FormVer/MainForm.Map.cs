@@ -68,7 +68,7 @@ namespace MPlayer_FormVer
             pageCenter = picWindow != null && picWindow.Visible ? picWindow.Loc : GetCurrentLocationData();
             if (pageCenter == null || !Maps.IsInRange(pageCenter.Lon, pageCenter.Lat))
             {
-                pageCenter = initLocationDatas.SelectMany(d => d.Datas).FirstOrDefault(d => d.LonLatValid && Maps.IsInRange(d.Lon, d.Lat));
+                pageCenter = routes.SelectMany(d => d.Datas).FirstOrDefault(d => d.LonLatValid && Maps.IsInRange(d.Lon, d.Lat));
             }
 
             mapWindow.LoadDone = false;
@@ -88,7 +88,7 @@ namespace MPlayer_FormVer
                 return;
             }
             Maps.LoadCurrentMarker(CurrentMarkers, CurrentMarker_Disable, browser);
-            Maps.AddLayersToMap(initLocationDatas, dcfLists, browser);
+            Maps.AddLayersToMap(routes, dcfLists, browser);
             if (pageCenter != null)
             {
                 SetMapCenter(pageCenter);

@@ -116,7 +116,7 @@ namespace MPlayer_FormVer
             foreach (var r in fileTreat.GetRearFiles(dcfLists.Videos)) { dcfLists.RearVideos.Add(r.Key, r.Value); }
             foreach (var r in fileTreat.GetRearFiles(dcfLists.Pictures)) { dcfLists.RearPictures.Add(r.Key, r.Value); }
 
-            dataCreate.GetDatasFromAllCed(ref dcfLists, out initLocationDatas, out locationDataList, out chartDataList);
+            dataCreate.GetDatasFromAllCed(ref dcfLists, out routes, out locationDataList, out chartDataList);
             // As in the backup window, a clip without a trip ID belongs to the trip before it.
             foreach (DCFInfo v in dcfLists.Videos.Values)
             {
@@ -252,7 +252,7 @@ namespace MPlayer_FormVer
             buttonOpen.Enabled = buttonSetting.Enabled = menuStrip.Enabled = true;
             buttonVideoCut.Enabled = videos;
             buttonCapture.Enabled = buttonZoom.Enabled = buttonFullScreen.Enabled = media;
-            buttonKMZ.Enabled = initLocationDatas.Count > 0;
+            buttonKMZ.Enabled = routes.Count > 0;
             buttonBackup.Enabled = backupMenuItem.Enabled = media && !fileMode;
         }
 

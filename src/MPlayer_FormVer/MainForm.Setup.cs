@@ -21,7 +21,7 @@ namespace MPlayer_FormVer
         VideoStillLists dcfLists = new VideoStillLists();
         FileTreat fileTreat = new FileTreat();
         DataCreate dataCreate = new DataCreate();
-        List<LocationDataSet> initLocationDatas = new List<LocationDataSet>();
+        List<LocationDataSet> routes = new List<LocationDataSet>();
         List<LocationDataSet> locationDataList = new List<LocationDataSet>();
         List<ChartDataSet> chartDataList = new List<ChartDataSet>();
         LocationData[] locationData = new LocationData[0];
