@@ -23,10 +23,10 @@ namespace MPlayer_FormVer
 	[ComVisible(true)]
 	public partial class MainForm : Form, IMessageFilter
 	{
-		private const SecurityProtocolType TLS_WIN10 = (SecurityProtocolType)(SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11
-			| SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13);
-		private const System.Net.SecurityProtocolType TLS_WIN81 = (SecurityProtocolType)(SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls12
-			| SecurityProtocolType.Tls11 | SecurityProtocolType.Tls | SecurityProtocolType.Ssl3);
+		private const SecurityProtocolType TLS_WIN10 = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11
+			| SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
+		private const System.Net.SecurityProtocolType TLS_WIN81 = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls12
+			| SecurityProtocolType.Tls11 | SecurityProtocolType.Tls | SecurityProtocolType.Ssl3;
 		//ドロップされた物ごとにファイル選択ダイアログの起動工程を切替えて柔軟に対応
 		private enum DRAG_OBJECT
 		{
