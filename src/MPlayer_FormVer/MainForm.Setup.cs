@@ -193,19 +193,15 @@ namespace MPlayer_FormVer
             {
                 chartAccel.ChartAreas[0].AxisY.TitleFont = chartAccel.ChartAreas[0].AxisY2.TitleFont = (Font)font.Clone();
             }
-            var axis1 = chartAccel.ChartAreas[0].AxisY;
-            var axis2 = chartAccel.ChartAreas[0].AxisY2;
-            axis1.TitleAlignment = axis2.TitleAlignment = System.Drawing.StringAlignment.Near;
+            chartAccel.ChartAreas[0].AxisY.TitleAlignment = chartAccel.ChartAreas[0].AxisY2.TitleAlignment = System.Drawing.StringAlignment.Near;
             chartAccel.ChartAreas[0].AxisY.Title = Properties.Resources.STRING_G;
             chartAccel.ChartAreas[0].AxisY2.Title = Properties.Resources.STRING_SP;
             chartAccel.ChartAreas[0].AxisY.Interval = 0.5F;
             chartAccel.ChartAreas[0].AxisY2.Interval = 20;
 
-            var majorGridY1 = chartAccel.ChartAreas[0].AxisY.MajorGrid;
-            var majorGridY2 = chartAccel.ChartAreas[0].AxisY2.MajorGrid;
             // 目盛線の設定
             chartAccel.ChartAreas[0].AxisX.MajorGrid.Enabled = chartAccel.ChartAreas[0].AxisX2.MajorGrid.Enabled =
-            majorGridY1.Enabled = majorGridY2.Enabled = false;
+            chartAccel.ChartAreas[0].AxisY.MajorGrid.Enabled = chartAccel.ChartAreas[0].AxisY2.MajorGrid.Enabled = false;
 
             // Gデータのライン
             chartAccel.Series[0].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.FastLine;
