@@ -23,10 +23,10 @@ namespace MPlayer_FormVer
 	[ComVisible(true)]
 	public partial class MainForm : Form, IMessageFilter
 	{
-		private const SecurityProtocolType TLS_WIN10 = (SecurityProtocolType)(SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11
-			| SecurityProtocolType.Tls12 | (SecurityProtocolType)12288);
-		private const System.Net.SecurityProtocolType TLS_WIN81 = (SecurityProtocolType)(SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls12
-			| SecurityProtocolType.Tls11 | SecurityProtocolType.Tls | SecurityProtocolType.Ssl3);
+		private const SecurityProtocolType TLS_WIN10 = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11
+			| SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
+		private const System.Net.SecurityProtocolType TLS_WIN81 = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls12
+			| SecurityProtocolType.Tls11 | SecurityProtocolType.Tls | SecurityProtocolType.Ssl3;
 		//ドロップされた物ごとにファイル選択ダイアログの起動工程を切替えて柔軟に対応
 		private enum DRAG_OBJECT
 		{
@@ -119,7 +119,7 @@ namespace MPlayer_FormVer
 		private ToolStripMenuItem backupMenuItem;
 		private ToolStripMenuItem cleanupMenuItem;
 		private ExToolStripSeparator exToolStripSeparator1;
-		private ToolStripMenuItem checkUpdateMenuItem;
+		private ToolStripMenuItem visitDLSiteMenuItem;
 		private ExToolStripSeparator exToolStripSeparator2;
 		#endregion
 
@@ -218,7 +218,7 @@ namespace MPlayer_FormVer
 			initMPSize = panelMediaPlayer.Size;
 
 			panelLeftRegion.Resize += PanelLeftRegion_Resize;
-			Resize += MainForm_Move;
+			Resize += MainForm_Resize;
 
 			//ネットワークにつながっているかどうかをチェックする
 			if (NetworkInterface.GetIsNetworkAvailable())
@@ -360,7 +360,7 @@ namespace MPlayer_FormVer
 		/// <summary>
 		/// [Next]ボタンのクリックイベント
 		/// </summary>
-		private void Button_Next_Click(object sender, EventArgs e)
+		private void Button_NextTrip_Click(object sender, EventArgs e)
 		{
 			if (picWindow.Visible)
 			{
@@ -1027,7 +1027,7 @@ namespace MPlayer_FormVer
 		///画面リサイズ時の処理
 		/// </summary>
 		#region == 再描写関連 ==
-		private void MainForm_Move(object sender, EventArgs e)
+		private void MainForm_Resize(object sender, EventArgs e)
 		{
 		}
 
